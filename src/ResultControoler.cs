@@ -1,0 +1,186 @@
+using UnityEngine;
+
+/// <summary>
+/// Results screen: opens earned boxes in turn, counts up gold, saves it, and unlocks the return
+/// button.
+/// </summary>
+public class ResultControoler : MonoBehaviour {
+
+	public GameObject  grid;
+	public GameObject torejyarBox;
+	public UILabel goldLabel;
+	public SoundController soundControoler;
+	private int openCount=0;
+	private int instanceCount=0;
+	private TorejyarBoxSprite[] torejyar;
+	public GameObject itemPlate;
+	public GameObject skillPlate;
+	public GameObject backFeed;
+	private int tmpHP;
+	public bool resultButtonFlg;
+	public GameObject SPItemPlate;
+
+	void Start () {
+		goldLabel.text="0";
+		GenerateTorejyarBox();
+		// Boxes start opening two seconds after the scene loads.
+		Invoke("OpenTorejyar",2);
+
+		if(GlobalParam.areanaFlg){
+			// Arena runs keep only one percent of the gold, truncated, so 250 becomes 2.
+			GlobalParam.getGold=(int)(GlobalParam.getGold*0.01f);
+		}
+		// Gold is added and saved here at once; the counter below only animates the label.
+		GlobalParam.haveGold=GlobalParam.haveGold+GlobalParam.getGold;
+		PlayerPrefs.SetString("HaveGold",GlobalParam.haveGold.ToString());
+
+		int a = GlobalParam.getTorejyarBox1 + GlobalParam.getTorejyarBox2 +GlobalParam.getTorejyarBox3;
+		// The return button unlocks after about 0.7 seconds per box plus half a second, so 3 boxes
+		// give 2.6 seconds.
+		Invoke("ResultButtonFlg",a*0.7f+0.5f);
+
+		soundControoler.CallBGMStop();
+	}
+
+	void Update () {
+		if(tmpHP != GlobalParam.getGold){
+			GoldCounter();
+		}
+	}
+
+	void GenerateTorejyarBox(){
+
+		if(GlobalParam.getTorejyarBox1>0){
+			for(int i=0;i<GlobalParam.getTorejyarBox1; i++){
+				InstanceTorejyarBox(0);
+			}
+		}
+		
+		if(GlobalParam.getTorejyarBox2>0){
+			for(int i=0;i<GlobalParam.getTorejyarBox2; i++){
+				InstanceTorejyarBox(1);
+			}
+		}
+		
+		if(GlobalParam.getTorejyarBox3>0){
+			for(int i=0;i<GlobalParam.getTorejyarBox3; i++){
+				InstanceTorejyarBox(2);
+			}
+
+		}
+		// The grid is enabled only after every box exists so it lays them all out.
+		grid.GetComponent<UIGrid>().enabled=true;
+	}
+	
+	void InstanceTorejyarBox(int rearty){
+		GameObject obj =Instantiate(torejyarBox)as GameObject;
+		obj.transform.parent=grid.transform;
+		obj.transform.localScale=new Vector3(1,1,1);
+		obj.GetComponent<TorejyarBoxSprite>().dropRearity=rearty;
+		obj.GetComponent<TorejyarBoxSprite>().areaNum=GlobalParam.missionID/GlobalParam.areaBetweem;
+		obj.GetComponent<TorejyarBoxSprite>().resultControoler=this;
+		obj.GetComponent<TorejyarBoxSprite>().StartMissionID=GlobalParam.StartMissionID;
+		obj.GetComponent<TorejyarBoxSprite>().soundControoler=soundControoler;
+	}
+
+	void OpenTorejyar(){
+		// Each box opens half a second after the previous one, in the order the grid returns its
+		// children.
+		torejyar=grid.GetComponentsInChildren<TorejyarBoxSprite>();
+		for(int i=0;i<torejyar.Length;i++){
+			Invoke("GetItem",0.5f*instanceCount);
+			instanceCount++;
+		}
+	}
+
+	void GetItem(){
+		// Each call opens the next box in order; the count must match the queued invocations.
+		torejyar[openCount].InstanceTrejyrBox(false,false);
+		openCount++;
+	}
+
+	public void ShowItemPlate(int itemIndex){
+		itemPlate.SetActive(true);
+		itemPlate.GetComponent<ItemPlate>().InstancePlate(itemIndex,false,1,-1,0);
+		GlobalParam.WindowOpenFlg=true;
+	}
+
+	public void ShowSkillPlate(int skillIndex){
+		skillPlate.SetActive(true);
+		skillPlate.GetComponent<SkillListPlate>().InstancePlate(skillIndex,-1,-1);
+		GlobalParam.WindowOpenFlg=true;
+	}
+
+	public void BackToHome(){
+		if(resultButtonFlg){
+			// Return is ignored while an item or skill window is open, and runs only once.
+			if(!GlobalParam.WindowOpenFlg){
+				soundControoler.SoundPlay(0);
+				backFeed.SetActive(true);
+				GameObject bgm = GameObject.FindWithTag("BGMObj");
+				Destroy(bgm);
+				Invoke("ChageSean",1.2f);
+				resultButtonFlg=false;
+			}
+		}
+	}
+
+	void ChageSean() {
+		Application.LoadLevel("Home");
+	}
+
+	/// <summary>
+	/// Steps the shown gold toward the target by an amount that grows with the gap, so 1234 rises
+	/// by 500 per frame first.
+	/// </summary>
+	void GoldCounter(){
+		int a=GlobalParam.getGold-tmpHP;
+
+		if(a>0){
+
+			if(a<10){
+				tmpHP+=1;
+			}else if(a<100){
+				tmpHP+=5;
+			}else if(a<1000){
+				tmpHP+=50;
+			}else if(a<10000){
+				tmpHP+=500;
+			}else{
+				tmpHP+=5000;
+			}
+
+		}else if(a<0){
+
+			if(a>-10){
+				tmpHP-=1;
+			}else if(a>-100){
+				tmpHP-=5;
+			}else if(a>-1000){
+				tmpHP-=50;
+			}else if(a>-10000){
+				tmpHP-=500;
+			}else{
+				tmpHP-=5000;
+			}
+
+		}
+
+		soundControoler.SoundPlay(1);
+		goldLabel.text=tmpHP.ToString();
+	}
+
+	void ResultButtonFlg(){
+		resultButtonFlg=true;
+	}
+
+	public void ShowSPItemPlate(){
+		SPItemPlate.SetActive(true);
+		GlobalParam.WindowOpenFlg=true;
+	}
+
+	public void CloseSPItemPlate(){
+		SPItemPlate.SetActive(false);
+		GlobalParam.WindowOpenFlg=false;
+	}
+}
