@@ -21,6 +21,8 @@ public abstract class GameTest {
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(1);
+		GetState.haveItemDataList.Clear();
+		GetState.HaveSkillDataList.Clear();
 		foreach (KeyValuePair<FieldInfo, object> f in start) {
 			f.Key.SetValue(null, f.Value is Array a ? a.Clone() : f.Value);
 		}
