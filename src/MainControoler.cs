@@ -120,7 +120,7 @@ public class MainControoler : MonoBehaviour
 		if (!GlobalParam.MainWindowOpenFlg)
 		{
 			GlobalParam.MainWindowOpenFlg = true;
-			socialController.ShowRankingWindow();
+			socialController.OpenRankingWindow();
 			this.soundControoler.SoundPlay(0);
 		}
 	}
@@ -375,7 +375,7 @@ public class MainControoler : MonoBehaviour
 
 	public GameObject[] tyutorealHand2;
 
-	public SocialController socialController;
+	public CassleControoler socialController;
 
 	public DansionSelectController dansionControoler;
 

@@ -23,6 +23,7 @@ public abstract class GameTest {
 		UnityEngine.Random.InitState(1);
 		GetState.haveItemDataList.Clear();
 		GetState.HaveSkillDataList.Clear();
+		Social.scores.Clear();
 		foreach (KeyValuePair<FieldInfo, object> f in start) {
 			f.Key.SetValue(null, f.Value is Array a ? a.Clone() : f.Value);
 		}
@@ -32,6 +33,19 @@ public abstract class GameTest {
 		GameObject g = new GameObject(name);
 		if (parent != null) g.transform.parent = parent.transform;
 		return g.AddComponent<T>();
+	}
+
+	// The hub of a later launch, its tutorial seen, or the first launch's.
+	protected static MainControoler Hub(bool first = false) {
+		if (!first) {
+			if (!PlayerPrefs.HasKey("UnitItem0_0")) GetState.GameDataInstance();
+			PlayerPrefs.SetInt("FarstData", 1);
+			if (!PlayerPrefs.HasKey("TrainingTyutorealFlg0")) PlayerPrefs.SetInt("TrainingTyutorealFlg0", 1);
+		}
+		Engine.sceneLoader = Scenes.Load;
+		MainControoler main = Scenes.Home();
+		Engine.Step();
+		return main;
 	}
 
 	protected static void Tap() {

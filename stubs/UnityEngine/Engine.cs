@@ -97,6 +97,7 @@ namespace UnityEngine {
 			Resources.assets.Clear();
 			Camera.current = null;
 			Application.loadedLevelName = "";
+			Application.systemLanguage = SystemLanguage.English;
 		}
 
 		static List<MonoBehaviour> Behaviours() {

@@ -30,6 +30,14 @@ namespace UnityEngine {
 			t.rotation = rotation;
 			return clone;
 		}
+		public static T[] FindObjectsOfType<T>() where T : Component {
+			List<T> found = new List<T>();
+			foreach (GameObject g in Engine.objects) {
+				if (!g.inScene || !g.activeInHierarchy) continue;
+				foreach (Component c in g.components) if (c is T t) found.Add(t);
+			}
+			return found.ToArray();
+		}
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject g = target as GameObject ?? ((Component)target).gameObject;
 			g.keep = true;
@@ -102,9 +110,11 @@ namespace UnityEngine {
 			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public static GameObject FindWithTag(string tag) {
+		public static GameObject Find(string name) { return First(g => g.name == name); }
+		public static GameObject FindWithTag(string tag) { return First(g => g.tag == tag); }
+		static GameObject First(Func<GameObject, bool> match) {
 			foreach (GameObject g in Engine.objects) {
-				if (g.tag == tag && g.inScene && g.activeInHierarchy) return g;
+				if (match(g) && g.inScene && g.activeInHierarchy) return g;
 			}
 			return null;
 		}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DansionSelectController : MonoBehaviour {
+
+	public UILabel floorLabel;
+
+	//開始できるフロア:1と、クリアしたボスごとのショートカット
+	public void generateUnitPlate(){
+		floorLabel.text = string.Empty;
+		for(int floor = 0; floor <= PlayerPrefs.GetInt("ClearDansion"); floor += GlobalParam.areaBetweem){
+			floorLabel.text += (GlobalParam.langage == 0 ? "フロア" : "Floor ") + (floor + 1) + "\n";
+		}
+	}
+}
