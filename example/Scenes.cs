@@ -27,12 +27,7 @@ public static class Scenes {
 		MainControoler main = mainObj.AddComponent<MainControoler>();
 		ShopControoler shop = mainObj.AddComponent<ShopControoler>();
 
-		GameObject soundObj = Obj("SoundController", root);
-		soundObj.tag = "SoundController";
-		SoundController sound = soundObj.AddComponent<SoundController>();
-		sound.audioSource = soundObj.AddComponent<AudioSource>();
-		sound.audioClip = new AudioClip[27];
-		for (int i = 0; i < sound.audioClip.Length; i++) sound.audioClip[i] = new AudioClip();
+		SoundController sound = Sound(root);
 		main.soundControoler = sound;
 
 		main.playerObj = Obj("Player", root);
@@ -144,7 +139,17 @@ public static class Scenes {
 		return main;
 	}
 
-	static GameObject ItemPlatePrefab() {
+	public static SoundController Sound(GameObject parent) {
+		GameObject soundObj = Obj("SoundController", parent);
+		soundObj.tag = "SoundController";
+		SoundController sound = soundObj.AddComponent<SoundController>();
+		sound.audioSource = soundObj.AddComponent<AudioSource>();
+		sound.audioClip = new AudioClip[27];
+		for (int i = 0; i < sound.audioClip.Length; i++) sound.audioClip[i] = new AudioClip();
+		return sound;
+	}
+
+	public static GameObject ItemPlatePrefab() {
 		GameObject p = Engine.Prefab("ItemPlate");
 		ItemPlate plate = p.AddComponent<ItemPlate>();
 		plate.itemNameLabel = Label("Name", p);
@@ -170,7 +175,7 @@ public static class Scenes {
 		return p;
 	}
 
-	static GameObject SkillPlatePrefab() {
+	public static GameObject SkillPlatePrefab() {
 		GameObject p = Engine.Prefab("SkillPlate");
 		SkillListPlate plate = p.AddComponent<SkillListPlate>();
 		plate.itemNameLabel = Label("Name", p);

@@ -48,6 +48,12 @@ public abstract class GameTest {
 		return main;
 	}
 
+	// Waits until the tutorial takes taps, then pages to its end.
+	protected static void Pages(TyutorealWindow window) {
+		Engine.Run(1.1f);
+		for (int i = 0; i < 10 && window.gameObject.activeSelf; i++) window.TyutorealButton();
+	}
+
 	protected static void Tap() {
 		Input.mouseButton[0] = true;
 		Engine.Step();

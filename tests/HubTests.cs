@@ -7,12 +7,6 @@ public class HubTests : GameTest {
 	static TyutorealWindow Tyutoreal(MainControoler main) { return main.tyutorealWindow.GetComponent<TyutorealWindow>(); }
 	static UILabel Text(GameObject window) { return window.GetComponentInChildren<UILabel>(); }
 
-	// Waits until the tutorial takes taps, then pages to its end.
-	static void Pages(TyutorealWindow window) {
-		Engine.Run(1.1f);
-		for (int i = 0; i < 10 && window.gameObject.activeSelf; i++) window.TyutorealButton();
-	}
-
 	[Fact]
 	public void FirstLaunchWritesTheSaveAndPlaysTheOpening() {
 		Hub(true);
