@@ -10,7 +10,7 @@ namespace UnityEngine {
 		public static float timeScale = 1f;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Moved, Stationary }
 
 	public struct Touch {
 		public TouchPhase phase;
