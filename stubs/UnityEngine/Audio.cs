@@ -7,7 +7,6 @@ namespace UnityEngine {
 	public class AudioClip : Object { }
 
 	public class AudioSource : Component {
-		public AudioClip clip;
 		public bool isPlaying;
 		public void PlayOneShot(AudioClip clip) { }
 		public void Stop() { isPlaying = false; }
