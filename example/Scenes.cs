@@ -1,5 +1,5 @@
-// Builds in code the objects of the "Home" and "Opening" scenes with their scripts, labels and
-// prefabs, as the scenes would. Art and sound are blank placeholders.
+// Builds in code the objects of the "Home", "Opening", "Game" and "Result" scenes with their
+// scripts, labels and prefabs, as the scenes would. Art and sound are blank placeholders.
 using UnityEngine;
 
 public static class Scenes {
@@ -7,6 +7,8 @@ public static class Scenes {
 	public static void Load(string level) {
 		if (level == "Home") Home();
 		if (level == "Opening") Opening();
+		if (level == "Game") Game();
+		if (level == "Result") Result();
 	}
 
 	public static OpeningControoler Opening() {
@@ -20,6 +22,11 @@ public static class Scenes {
 	}
 
 	public static MainControoler Home() {
+		GameObject bgm = Obj("BGM", null, false);
+		bgm.AddComponent<AudioSource>().isPlaying = true;
+		bgm.AddComponent<AudioDontDestroy>().notDestroyFlg = GameObject.FindWithTag("BGMObj") == null;
+		bgm.tag = "BGMObj";
+		bgm.SetActive(true);
 		GameObject root = Obj("Home", null, false);
 		Obj("Main Camera", root).tag = "MainCamera";
 		GameObject mainObj = Obj("MainControoler", root);
@@ -137,6 +144,146 @@ public static class Scenes {
 
 		root.SetActive(true);
 		return main;
+	}
+
+	public static GameControoler Game() {
+		GameObject root = Obj("Game", null, false);
+		GameControoler game = Obj("GameControoler", root).AddComponent<GameControoler>();
+		game.soundControoler = Sound(root);
+		game.battleView = Obj("BattleView", root).AddComponent<BattleView>();
+		game.battleView.torejyarGetEff = Engine.Prefab("GetEffect");
+		YesNoWindowControoler judge = Obj("JugeWindow", root, false).AddComponent<YesNoWindowControoler>();
+		judge.text = Label("JugeText", judge.gameObject);
+		game.jugeWindow = judge.gameObject;
+		TyutorealWindow tyutoreal = Obj("TyutorealWindow", root, false).AddComponent<TyutorealWindow>();
+		tyutoreal.text = Label("TyutorealText", tyutoreal.gameObject);
+		tyutoreal.title = Label("TyutorealTitle", tyutoreal.gameObject);
+		tyutoreal.soundControoler = game.soundControoler;
+		tyutoreal.jugeWindow = judge.gameObject;
+		game.tyutorealWindow = tyutoreal.gameObject;
+
+		GameObject player = Obj("Player", root);
+		player.transform.position = new Vector3(0, -1.5f, 0);
+		GameObject camera = Obj("Main Camera", root);
+		camera.tag = "MainCamera";
+		camera.AddComponent<CameraMove>().player = player;
+		ScorpController scorp = player.AddComponent<ScorpController>();
+		scorp.target = player;
+		scorp.childorennObj = Obj("Shadow", root);
+		scorp.slowMode = Obj("SlowMode", root, false);
+		player.AddComponent<CharacterController>();
+		player.AddComponent<Rigidbody>();
+		CharacterControoler character = player.AddComponent<CharacterControoler>();
+		character.gameControoler = game;
+		character.bulletGrupe = Engine.Prefab("BulletGrupe");
+		BulletGrupeControoler grupe = character.bulletGrupe.AddComponent<BulletGrupeControoler>();
+		GameObject shot = Obj("Shot", character.bulletGrupe);
+		shot.layer = 10;
+		shot.AddComponent<BoxCollider>();
+		shot.AddComponent<TweenRotation>();
+		grupe.shotAttacks = new[] { shot.AddComponent<ShotAttacks>() };
+
+		SkillControoler skills = Obj("SkillControoler", root).AddComponent<SkillControoler>();
+		skills.skillObj = new GameObject[3];
+		skills.skillIcon = new UISprite[3];
+		skills.skillButtonSprite = new UISprite[3];
+		skills.chageLevelLabel = new UILabel[3];
+		skills.chageLevelTitleLabel = new UILabel[3];
+		for (int i = 0; i < 3; i++) {
+			GameObject slot = Obj("SkillSlot" + i, skills.gameObject);
+			skills.skillIcon[i] = Obj("Icon", slot).AddComponent<UISprite>();
+			skills.skillButtonSprite[i] = Obj("Cover", slot).AddComponent<UISprite>();
+			skills.chageLevelLabel[i] = Label("ChargeLevel", slot);
+			skills.chageLevelTitleLabel[i] = Label("ChargeTitle", slot);
+		}
+		skills.buttonColor = skills.color = skills.textColor = Colors(2);
+		skills.levelColor = Colors(4);
+		skills.autoMagicButton = Obj("AutoButton", skills.gameObject).AddComponent<UIButton>();
+		skills.autoMagicButton.gameObject.AddComponent<UISprite>();
+		skills.autoButtonLavel = Label("AutoLabel", skills.autoMagicButton.gameObject);
+		skills.player = character;
+		skills.soundControoler = game.soundControoler;
+		skills.gameControoler = game;
+		for (int i = 0; i < 8; i++) {
+			GameObject skill = Engine.Prefab("skill_" + i);
+			skill.AddComponent<ShotAttacks>();
+			Resources.assets["SkillObj/skill_" + i] = skill;
+		}
+
+		GameObject door = Engine.Prefab("Door");
+		for (int i = 0; i < 2; i++) {
+			FloorMover floor = Obj("Floor" + i, root).AddComponent<FloorMover>();
+			floor.transform.position = new Vector3(0, 6 * i, 0);
+			floor.MoveChangePosY = 12;
+			floor.door = door;
+			WallObjDell wall = Obj("Wall" + i, root).AddComponent<WallObjDell>();
+			wall.transform.position = new Vector3(4 * i - 2, 0, 0);
+			wall.camera = camera;
+			Obj("Cloud" + i, root).AddComponent<cloudMove>();
+		}
+		WetherControoler wether = Obj("Wether", root).AddComponent<WetherControoler>();
+		wether.wetherMaterials = new Material[5];
+		for (int i = 0; i < 5; i++) wether.wetherMaterials[i] = new Material();
+		wether.wetherMaterial = Obj("Sky", wether.gameObject).AddComponent<MeshRenderer>();
+		wether.wetherObjMove = Obj("WetherClouds", wether.gameObject).AddComponent<WetherObjMove>();
+		wether.wetherObjMove.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material();
+		wether.rainObj = Obj("Rain", wether.gameObject, false);
+		wether.rainSprite = Obj("RainSprite", wether.gameObject, false);
+		wether.fineObj = Obj("Fine", wether.gameObject, false);
+
+		GameObject[] chests = new GameObject[4];
+		int[] rarity = { 0, 0, 1, 2 };
+		for (int i = 0; i < 4; i++) {
+			chests[i] = Engine.Prefab("TorejyarBox");
+			chests[i].AddComponent<SpriteRenderer>();
+			chests[i].AddComponent<TweenScale>();
+			TorejyarBox box = chests[i].AddComponent<TorejyarBox>();
+			box.dropRearity = rarity[i];
+			box.gameControoler = game;
+			box.torejyarSprite = new[] { new Sprite(), new Sprite(), new Sprite() };
+		}
+		for (int i = 0; i < 3; i++) {
+			GameObject pot = Obj("Tubo" + i, root);
+			pot.transform.position = new Vector3(0, 1 + 4 * i, 0);
+			pot.AddComponent<BoxCollider>();
+			pot.AddComponent<TuboControoler>().obj = chests;
+		}
+		root.SetActive(true);
+		return game;
+	}
+
+	public static ResultControoler Result() {
+		GameObject root = Obj("Result", null, false);
+		ResultControoler result = Obj("ResultControoler", root).AddComponent<ResultControoler>();
+		result.soundControoler = Sound(root);
+		result.grid = Obj("Grid", root);
+		result.grid.AddComponent<UIGrid>().enabled = false;
+		result.goldLabel = Label("Gold", root);
+		StockCkecker stock = Obj("StockCkecker", root).AddComponent<StockCkecker>();
+		stock.bage = Obj("Bage", stock.gameObject, false);
+		result.torejyarBox = Engine.Prefab("TorejyarBox");
+		result.torejyarBox.AddComponent<UISprite>();
+		result.torejyarBox.AddComponent<TweenPosition>();
+		TorejyarBoxSprite box = result.torejyarBox.AddComponent<TorejyarBoxSprite>();
+		box.notDestroyFlg = true;
+		box.stockChecker = stock;
+		box.getItemIcon = Engine.Prefab("DropItem");
+		box.getItemIcon.AddComponent<UISprite>();
+		box.getItemIcon.AddComponent<DropItemMove>().priceLabel = Label("Price", box.getItemIcon);
+		result.itemPlate = Card(ItemPlatePrefab(), "ItemCard", root);
+		result.skillPlate = Card(SkillPlatePrefab(), "SkillCard", root);
+		result.SPItemPlate = Obj("SPItemPlate", root, false);
+		result.backFeed = Obj("BackFeed", root, false);
+		root.SetActive(true);
+		return result;
+	}
+
+	static GameObject Card(GameObject prefab, string name, GameObject parent) {
+		GameObject card = (GameObject)Object.Instantiate(prefab);
+		card.name = name;
+		card.SetActive(false);
+		card.transform.parent = parent.transform;
+		return card;
 	}
 
 	public static SoundController Sound(GameObject parent) {

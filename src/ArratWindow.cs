@@ -5,14 +5,14 @@ public class ArratWindow : MonoBehaviour {
 	public UILabel text;
 
 	/// <summary>
-	/// 0 items or skills at their limit, 1 a skill of that kind already equipped, 3 the level at
-	/// its top, 5 the warp gate not open yet, 6 the warp gate opened with an SP dungeon ticket.
+	/// 0 items or skills at their limit, 1 a skill of that kind already equipped, 2 not enough gold,
+	/// 3 the level at its top, 5 the warp gate not open yet, 6 the warp gate opened with an SP dungeon ticket.
 	/// </summary>
 	public void ShowText(int num){
 		string[] textJp = {
 			"アイテムかスキルの所持数が\n上限に達しています",
 			"同じ種類のスキルは\n装備できません",
-			"",
+			"ゴールドが足りません",
 			"レベルが最大です",
 			"",
 			"ワープゲートはまだ開いていません",
@@ -21,7 +21,7 @@ public class ArratWindow : MonoBehaviour {
 		string[] textEn = {
 			"You have reached the limit of items or skills.",
 			"A skill of the same type is already equipped.",
-			"",
+			"You do not have enough gold.",
 			"Your level is at its maximum.",
 			"",
 			"The warp gate is not open yet.",

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The battle's controller: starts the floor (after the start tutorial the first time), scrolls the
-/// distance down in the GAME step, and at the final distance opens the judge window (after the end
-/// tutorial the first time).
+/// distance down in the GAME step, and at the final distance saves the floors cleared and opens the
+/// judge window for the next floor (after the end tutorial the first time).
 /// </summary>
 public class GameControoler : MonoBehaviour {
 
@@ -39,12 +39,16 @@ public class GameControoler : MonoBehaviour {
 			GlobalParam.distance -= GlobalParam.nomalMoveSpeed * Time.deltaTime;
 			if(GlobalParam.distance <= GlobalParam.finalDistance){
 				GlobalParam.nowStep = GlobalParam.STEP.GAMECLEAR;
+				//クリアしたフロア数を保存(闘技場は除く)
+				if(!GlobalParam.areanaFlg){
+					PlayerPrefs.SetInt("ClearDansion", Mathf.Max(PlayerPrefs.GetInt("ClearDansion"), GlobalParam.missionID + 1));
+				}
 				if(PlayerPrefs.GetInt("TrainingTyutorealFlg2") == 0){
 					tyutorealWindow.SetActive(true);
 					tyutorealWindow.GetComponent<TyutorealWindow>().ShowTyutoreal(2);
 				}else{
 					jugeWindow.SetActive(true);
-					jugeWindow.GetComponent<YesNoWindowControoler>().ShowWindow(0, GlobalParam.StartMissionID + 1);
+					jugeWindow.GetComponent<YesNoWindowControoler>().ShowWindow(0, GlobalParam.missionID + 1);
 				}
 			}
 		}

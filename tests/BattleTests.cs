@@ -6,18 +6,9 @@ public class BattleTests : GameTest {
 
 	static GameControoler Battle() {
 		GlobalParam.langage = 1;
-		GameControoler game = Make<GameControoler>("GameControoler");
-		game.soundControoler = Scenes.Sound(null);
-		TyutorealWindow window = Scenes.Obj("TyutorealWindow", null, false).AddComponent<TyutorealWindow>();
-		window.text = Scenes.Label("Text", window.gameObject);
-		window.title = Scenes.Label("Title", window.gameObject);
-		window.soundControoler = game.soundControoler;
-		YesNoWindowControoler judge = Scenes.Obj("JugeWindow", null, false).AddComponent<YesNoWindowControoler>();
-		judge.text = Scenes.Label("JugeText", judge.gameObject);
-		window.jugeWindow = judge.gameObject;
-		game.tyutorealWindow = window.gameObject;
-		game.jugeWindow = judge.gameObject;
-		return game;
+		GetState.GameDataInstance();
+		GetState.GetPlayerStatsu();
+		return Scenes.Game();
 	}
 
 	[Fact]
@@ -26,8 +17,7 @@ public class BattleTests : GameTest {
 		GlobalParam.getGold = 9;
 		GlobalParam.getTorejyarBox1 = 2;
 		GameControoler game = Battle();
-		CameraMove camera = Make<CameraMove>("Main Camera");
-		camera.player = new GameObject("Player");
+		Transform camera = GameObject.Find("Main Camera").transform;
 		Engine.Run(1);
 		Assert.Equal(0, GlobalParam.getGold + GlobalParam.getTorejyarBox1);
 		Assert.Equal("Tutorial 1", game.tyutorealWindow.GetComponent<TyutorealWindow>().title.text);
@@ -36,7 +26,7 @@ public class BattleTests : GameTest {
 		Engine.Run(1);
 		Assert.Equal(GlobalParam.STEP.GAME, GlobalParam.nowStep);
 		Assert.Equal(49.35f, GlobalParam.distance, 1);
-		Assert.Equal(0.65f, camera.transform.position.y, 1);
+		Assert.Equal(0.65f, camera.position.y, 1);
 		GlobalParam.distance = 1.05f;
 		Engine.Run(0.2f);
 		Assert.Equal(GlobalParam.STEP.GAMECLEAR, GlobalParam.nowStep);
@@ -53,7 +43,62 @@ public class BattleTests : GameTest {
 		GlobalParam.distance = 1.05f;
 		Engine.Run(0.2f);
 		Assert.False(game.tyutorealWindow.activeSelf);
-		Assert.Equal("Go on to floor 4?", game.jugeWindow.GetComponent<YesNoWindowControoler>().text.text);
+		Assert.Equal("Go on to floor 6?", game.jugeWindow.GetComponent<YesNoWindowControoler>().text.text);
+	}
+
+	[Fact]
+	public void ARunStartsOnAListedFloorGoesOnAndEndsInTheResults() {
+		PlayerPrefs.SetInt("ClearDansion", 3);
+		PlayerPrefs.SetInt("TrainingTyutorealFlg1", 1);
+		PlayerPrefs.SetInt("TrainingTyutorealFlg2", 1);
+		MainControoler main = Hub();
+		YesNoWindowControoler yesNo = main.yesNoWindow.GetComponent<YesNoWindowControoler>();
+		main.OpenDansionChangeWindow();
+		yesNo.YesButton();
+		Assert.False(main.yesNoWindow.activeSelf);
+		Assert.Equal("Floor 1\nFloor 4\n", main.dansionControoler.floorLabel.text);
+		main.dansionControoler.FloorButton(2);
+		main.dansionControoler.FloorButton(6);
+		Engine.Step();
+		Assert.True(main.dansionControoler.gameObject.activeSelf);
+		main.dansionControoler.FloorButton(3);
+		Engine.Step();
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal(6, GlobalParam.StartMissionID + GlobalParam.missionID);
+		Assert.False(GlobalParam.MainWindowOpenFlg);
+
+		Engine.Step();
+		GlobalParam.getGold = 9;
+		GlobalParam.distance = 1.05f;
+		Engine.Run(0.2f);
+		Assert.Equal(4, PlayerPrefs.GetInt("ClearDansion"));
+		YesNoWindowControoler judge = GameObject.Find("JugeWindow").GetComponent<YesNoWindowControoler>();
+		Assert.Equal("Go on to floor 5?", judge.text.text);
+		judge.YesButton();
+		Engine.Run(0.1f);
+		Assert.Equal(4, GlobalParam.missionID);
+		Assert.Equal(3, GlobalParam.StartMissionID);
+		Assert.Equal(9, GlobalParam.getGold);
+		GlobalParam.distance = 1.05f;
+		Engine.Run(0.2f);
+		Assert.Equal(5, PlayerPrefs.GetInt("ClearDansion"));
+		GameObject.Find("JugeWindow").GetComponent<YesNoWindowControoler>().NoButton();
+		Engine.Step();
+		Assert.Equal("Result", Application.loadedLevelName);
+
+		Engine.Reset();
+		PlayerPrefs.SetInt("TrainingTyutorealFlg5", 1);
+		main = Hub();
+		main.OpenAreanaButton();
+		main.yesNoWindow.GetComponent<YesNoWindowControoler>().YesButton();
+		Engine.Run(0.1f);
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.True(GlobalParam.areanaFlg);
+		Assert.Equal(0, GlobalParam.getGold);
+		GlobalParam.distance = 1.05f;
+		Engine.Run(0.2f);
+		Assert.Equal(GlobalParam.STEP.GAMECLEAR, GlobalParam.nowStep);
+		Assert.Equal(5, PlayerPrefs.GetInt("ClearDansion"));
 	}
 
 	static T[] Many<T>(int count) where T : Component, new() {
@@ -171,27 +216,17 @@ public class BattleTests : GameTest {
 	}
 
 	[Fact]
-	public void PlayerShotBreaksAPotOnceIntoOneDrop() {
-		TuboControoler pot = Make<TuboControoler>("Pot");
-		pot.transform.position = new Vector3(1, 2, 0);
-		pot.obj = new GameObject[4];
-		for (int i = 0; i < 4; i++) pot.obj[i] = Engine.Prefab("Drop");
-		Collider enemy = Make<BoxCollider>("Enemy");
-		Collider stray = Make<BoxCollider>("Stray");
-		stray.gameObject.AddComponent<ShotAttacks>();
-		pot.SendMessage("OnTriggerEnter", enemy);
-		pot.SendMessage("OnTriggerEnter", stray);
-		Engine.Step();
+	public void PlayerShotBreaksAPotOnceIntoOneChest() {
+		PlayerPrefs.SetInt("TrainingTyutorealFlg1", 1);
+		Battle();
+		GameObject pot = GameObject.Find("Tubo1");
+		Make<BoxCollider>("Enemy").transform.position = pot.transform.position;
+		Make<ShotAttacks>("Stray").gameObject.AddComponent<BoxCollider>().transform.position = pot.transform.position;
+		Engine.Run(1.5f);
+		Assert.True(GameObject.Find("Tubo0") == null);
 		Assert.False(pot == null);
-		Collider shot = Make<BoxCollider>("Shot");
-		shot.gameObject.AddComponent<ShotAttacks>();
-		shot.gameObject.layer = 10;
-		pot.SendMessage("OnTriggerEnter", shot);
-		pot.SendMessage("OnTriggerEnter", shot);
-		Engine.Step();
-		Assert.True(pot == null);
-		Transform drop = Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "Drop(Clone)");
-		Assert.Equal(2f, drop.position.y);
+		Transform chest = Assert.Single(Object.FindObjectsOfType<TorejyarBox>()).transform;
+		Assert.Equal(1f, chest.position.y);
 	}
 
 	[Fact]
@@ -221,30 +256,6 @@ public class BattleTests : GameTest {
 		Assert.Equal(1, GlobalParam.getTorejyarBox3);
 	}
 
-	static ResultControoler Results() {
-		ResultControoler result = Make<ResultControoler>("Result");
-		result.grid = Scenes.Obj("Grid", null);
-		result.grid.AddComponent<UIGrid>().enabled = false;
-		result.goldLabel = Scenes.Label("Gold", null);
-		result.soundControoler = Scenes.Sound(null);
-		GameObject box = Engine.Prefab("TorejyarBox");
-		box.AddComponent<UISprite>();
-		box.AddComponent<TweenPosition>();
-		TorejyarBoxSprite sprite = box.AddComponent<TorejyarBoxSprite>();
-		sprite.notDestroyFlg = true;
-		sprite.getItemIcon = Engine.Prefab("DropItem");
-		sprite.getItemIcon.AddComponent<UISprite>();
-		sprite.getItemIcon.AddComponent<DropItemMove>().priceLabel = Scenes.Label("Price", sprite.getItemIcon);
-		result.torejyarBox = box;
-		result.itemPlate = (GameObject)Object.Instantiate(Scenes.ItemPlatePrefab());
-		result.skillPlate = (GameObject)Object.Instantiate(Scenes.SkillPlatePrefab());
-		result.itemPlate.SetActive(false);
-		result.skillPlate.SetActive(false);
-		result.backFeed = Scenes.Obj("BackFeed", null, false);
-		result.SPItemPlate = Scenes.Obj("SPItemPlate", null, false);
-		return result;
-	}
-
 	[Fact]
 	public void ResultsOpenEachBoxSellTheLowOnesAndAddTheGold() {
 		AudioSource bgm = Make<AudioSource>("BGM");
@@ -256,7 +267,7 @@ public class BattleTests : GameTest {
 		GlobalParam.haveGold = 100;
 		PlayerPrefs.SetInt("AutoSellFlg", 1);
 		GlobalParam.langage = 1;
-		ResultControoler result = Results();
+		ResultControoler result = Scenes.Result();
 		Engine.Step();
 		Assert.Equal("350", PlayerPrefs.GetString("HaveGold"));
 		Assert.False(bgm.isPlaying);
@@ -304,7 +315,7 @@ public class BattleTests : GameTest {
 		Engine.Reset();
 		GlobalParam.areanaFlg = true;
 		GlobalParam.getGold = 250;
-		Results();
+		Scenes.Result();
 		Engine.Step();
 		Assert.Equal(352, GlobalParam.haveGold - drops.Sum(d => d.sellPrice));
 	}

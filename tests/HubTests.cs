@@ -141,7 +141,20 @@ public class HubTests : GameTest {
 		main.LevelUPButton();
 		Assert.Equal("Level up for 500G?\nGold: 700G", Text(main.yesNoWindow).text);
 		Assert.True(GlobalParam.MainWindowOpenFlg);
-		main.yesNoWindow.GetComponent<YesNoWindowControoler>().NoButton();
+		YesNoWindowControoler yesNo = main.yesNoWindow.GetComponent<YesNoWindowControoler>();
+		yesNo.YesButton();
+		Assert.Equal("200", PlayerPrefs.GetString("HaveGold"));
+		Assert.Equal(1, PlayerPrefs.GetInt("unitLevel0"));
+		Assert.Equal(38, GlobalParam.PlayerMaxHP);
+		Assert.Equal("Lv.2", main.unitDetealWindowControoler.levelLabel.text);
+		Assert.False(main.yesNoWindow.activeSelf || GlobalParam.MainWindowOpenFlg);
+		main.LevelUPButton();
+		yesNo.YesButton();
+		Assert.Equal("You do not have enough gold.", Text(main.arrartWindow).text);
+		Assert.Equal(200, GlobalParam.haveGold);
+		Assert.Equal(1, PlayerPrefs.GetInt("unitLevel0"));
+		main.arrartWindow.GetComponent<ArratWindow>().CloseButton();
+		yesNo.NoButton();
 		PlayerPrefs.SetInt("unitLevel0", 50);
 		main.LevelUPButton();
 		Assert.False(main.yesNoWindow.activeSelf);
@@ -234,7 +247,7 @@ public class HubTests : GameTest {
 		window.gameObject.SetActive(true);
 		window.ShowTyutoreal(2);
 		Pages(window);
-		Assert.Equal("Go on to floor 5?", Text(main.yesNoWindow).text);
+		Assert.Equal("Go on to floor 6?", Text(main.yesNoWindow).text);
 		Assert.Equal(1, PlayerPrefs.GetInt("TrainingTyutorealFlg2"));
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets (UnityEngine): camera, physics,
-// renderers, materials and sprites hold their values; nothing is drawn or simulated.
+// renderers, materials and sprites hold their values; nothing is drawn, and of physics only the
+// trigger contacts of box colliders are simulated (Engine.Step).
 using System.Collections.Generic;
 
 namespace UnityEngine {

@@ -33,7 +33,7 @@ namespace UnityEngine {
 			return g;
 		}
 
-		/// <summary>One frame: Start, Update, due Invokes and coroutines, then the frame's end.</summary>
+		/// <summary>One frame: Start, Update, trigger contacts, due Invokes and coroutines, then the frame's end.</summary>
 		public static void Step(float dt = 1f / 60f) {
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
@@ -47,6 +47,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in Behaviours()) {
 				if (Runs(mb) && mb.started) Call(mb, "Update", null);
 			}
+			Contacts();
 			foreach (Timed t in invokes.ToArray()) {
 				if (t.owner.destroyed) invokes.Remove(t);
 				else if (Time.time >= t.due) {
@@ -87,6 +88,7 @@ namespace UnityEngine {
 			destroys.Clear();
 			invokes.Clear();
 			routines.Clear();
+			touching.Clear();
 			pendingLevel = null;
 			sceneLoader = null;
 			Time.time = 0;
@@ -106,6 +108,40 @@ namespace UnityEngine {
 				foreach (Component c in g.components) if (c is MonoBehaviour mb) list.Add(mb);
 			}
 			return list;
+		}
+
+		static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
+
+		// The one part of physics simulated: box colliders of active objects (centred on the object,
+		// size times its scale) that begin to overlap each get OnTriggerEnter with the other's.
+		static void Contacts() {
+			List<BoxCollider> boxes = new List<BoxCollider>();
+			foreach (GameObject g in objects) {
+				if (g.inScene && g.activeInHierarchy) foreach (Component c in g.components) if (c is BoxCollider b) boxes.Add(b);
+			}
+			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
+			for (int i = 0; i < boxes.Count; i++) {
+				for (int j = i + 1; j < boxes.Count; j++) {
+					if (!Overlap(boxes[i], boxes[j])) continue;
+					now.Add((boxes[i], boxes[j]));
+					if (touching.Contains((boxes[i], boxes[j]))) continue;
+					Trigger(boxes[i].gameObject, boxes[j]);
+					Trigger(boxes[j].gameObject, boxes[i]);
+				}
+			}
+			touching = now;
+		}
+
+		static bool Overlap(BoxCollider a, BoxCollider b) {
+			Vector3 d = a.transform.position - b.transform.position, sa = a.size, sb = b.size, ka = a.transform.localScale, kb = b.transform.localScale;
+			return Math.Abs(d.x) * 2 < sa.x * ka.x + sb.x * kb.x && Math.Abs(d.y) * 2 < sa.y * ka.y + sb.y * kb.y
+				&& Math.Abs(d.z) * 2 < sa.z * ka.z + sb.z * kb.z;
+		}
+
+		static void Trigger(GameObject g, Collider other) {
+			foreach (Component c in g.components.ToArray()) {
+				if (c is MonoBehaviour && !c.destroyed) Call(c, "OnTriggerEnter", other);
+			}
 		}
 
 		static bool Runs(MonoBehaviour mb) {

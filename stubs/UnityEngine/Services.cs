@@ -2,6 +2,9 @@
 // application, the log and resources. What a device or the player would give, the host sets.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine {
 	public static class Time {
@@ -26,19 +29,42 @@ namespace UnityEngine {
 		public static Touch GetTouch(int index) { return touches[index]; }
 	}
 
-	// Kept in memory; a missing key reads as 0, 0f or "".
+	// Kept in memory; a missing key reads as 0, 0f or "". Once the host names a file (Open), they
+	// are read from it and written back to it on each change, as a device keeps them.
 	public static class PlayerPrefs {
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static string file;
 		static T Get<T>(string key, T missing) { object v; return prefs.TryGetValue(key, out v) && v is T t ? t : missing; }
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static void SetInt(string key, int value) { prefs[key] = value; }
-		public static void SetFloat(string key, float value) { prefs[key] = value; }
-		public static void SetString(string key, string value) { prefs[key] = value; }
+		public static void SetInt(string key, int value) { Set(key, value); }
+		public static void SetFloat(string key, float value) { Set(key, value); }
+		public static void SetString(string key, string value) { Set(key, value); }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
-		public static void DeleteAll() { prefs.Clear(); }
+		public static void DeleteKey(string key) { prefs.Remove(key); Save(); }
+		public static void DeleteAll() { prefs.Clear(); Save(); }
+		static void Set(string key, object value) { prefs[key] = value; Save(); }
+
+		/// <summary>Set by the host: the file that keeps the preferences between starts.</summary>
+		public static void Open(string path) {
+			file = path;
+			prefs.Clear();
+			if (!File.Exists(path)) return;
+			foreach (KeyValuePair<string, string[]> p in JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(path))) {
+				string v = p.Value[1];
+				prefs[p.Key] = p.Value[0] == "int" ? int.Parse(v) : p.Value[0] == "float" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+			}
+		}
+
+		static void Save() {
+			if (file == null) return;
+			Dictionary<string, string[]> saved = new Dictionary<string, string[]>();
+			foreach (KeyValuePair<string, object> p in prefs) {
+				saved[p.Key] = new[] { p.Value is int ? "int" : p.Value is float ? "float" : "string", Convert.ToString(p.Value, CultureInfo.InvariantCulture) };
+			}
+			File.WriteAllText(file, JsonSerializer.Serialize(saved));
+		}
 	}
 
 	public enum SystemLanguage { English, Japanese }
