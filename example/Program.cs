@@ -6,6 +6,7 @@
 // text changed.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class Program {
@@ -35,15 +36,32 @@ public static class Program {
 			} else if (words.Length == 2 && words[0] == "wait") {
 				span = float.Parse(words[1]);
 			} else if (words.Length >= 2) {
-				GameObject target = GameObject.Find(words[0]);
-				if (target == null) Console.WriteLine("no object " + words[0]);
-				else if (words.Length == 2) target.SendMessage(words[1]);
-				else target.SendMessage(words[1], int.Parse(words[2]));
+				Press(words);
 			}
 			Engine.Run(span);
 			Print();
 		}
 	}
+
+	// As NGUI: a disabled UIButton on the pressed object takes no press; the method is called on the
+	// pressed object or, as a button's target, on the nearest parent that has it.
+	static void Press(string[] words) {
+		GameObject pressed = GameObject.Find(words[0]);
+		if (pressed == null) {
+			Console.WriteLine("no object " + words[0]);
+			return;
+		}
+		UIButton button = pressed.GetComponent<UIButton>();
+		if (button != null && !button.enabled) return;
+		Transform target = pressed.transform;
+		while (target.parent != null && !Array.Exists(target.gameObject.GetComponents<MonoBehaviour>(), c => c.GetType().GetMethod(words[1], Flags) != null)) {
+			target = target.parent;
+		}
+		if (words.Length == 2) target.SendMessage(words[1]);
+		else target.SendMessage(words[1], int.Parse(words[2]));
+	}
+
+	const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 	static void Print() {
 		if (Application.loadedLevelName != scene) {

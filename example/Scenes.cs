@@ -64,7 +64,11 @@ public static class Scenes {
 		main.exDungeonList = Obj("ExDungeonList", root, false);
 		main.itemCollectionControoler = Obj("CollectionWindow", root, false).AddComponent<ItemColectionWindowControoler>();
 		main.itemCollectionControoler.listLabel = Label("CollectionList", main.itemCollectionControoler.gameObject);
-		main.optionWindow = Obj("OptionWindow", root, false);
+		OptionWindowControoler option = Obj("OptionWindow", root, false).AddComponent<OptionWindowControoler>();
+		option.slowModeLabel = Label("SlowMode", option.gameObject);
+		option.autoSellLabel = Label("AutoSell", option.gameObject);
+		option.moveSpeedLabel = Label("MoveSpeed", option.gameObject);
+		main.optionWindow = option.gameObject;
 
 		CassleControoler cassle = Obj("Cassle", root).AddComponent<CassleControoler>();
 		cassle.soundControoler = sound;

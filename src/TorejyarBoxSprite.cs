@@ -158,8 +158,8 @@ public class TorejyarBoxSprite : MonoBehaviour {
 		// Full runs of maxMissonNum covered by StartMissionID: 25 / 10 gives 2.
 		int raound = StartMissionID / GlobalParam.maxMissonNum;
 
-		// Sells only when rarity is strictly below the setting, so 0 sells nothing.
-		if( autoSellFlg > getRearity ){
+		// Sells only when rarity is strictly below the setting, so 0 sells nothing; a ticket is kept.
+		if( autoSellFlg > getRearity && getID != 10000 ){
 
 			if( skillFlg ){
 

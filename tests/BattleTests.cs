@@ -318,5 +318,25 @@ public class BattleTests : GameTest {
 		Scenes.Result();
 		Engine.Step();
 		Assert.Equal(352, GlobalParam.haveGold - drops.Sum(d => d.sellPrice));
+
+		Engine.Reset();
+		GlobalParam.areanaFlg = false;
+		GlobalParam.getTorejyarBox1 = GlobalParam.getGold = 0;
+		PlayerPrefs.SetInt("AutoSellFlg", 5);
+		for (int seed = 0; ; seed++) {
+			Random.InitState(seed);
+			if (Random.Range(0, 7) != 0 && Random.Range(0, 20) == 0) {
+				Random.InitState(seed);
+				break;
+			}
+		}
+		long gold = GlobalParam.haveGold;
+		Scenes.Result();
+		Engine.Run(2.1f);
+		DropItemMove ticket = Assert.Single(Object.FindObjectsOfType<DropItemMove>());
+		Assert.Equal(10000, ticket.ID);
+		Assert.Equal(0, ticket.sellPrice);
+		Assert.Equal(gold, GlobalParam.haveGold);
+		Assert.Equal(1, PlayerPrefs.GetInt("EXDungeonCiket"));
 	}
 }

@@ -255,7 +255,9 @@ public class HubTests : GameTest {
 	public void SellCardShowsTheItemAndSellsOnlyUnlocked() {
 		GetState.GameDataInstance();
 		PlayerPrefs.SetString("ItemData1", "1,0,36,70,64,52,0,7,9,1,-1,0,3,1,302,2");
+		GlobalParam.maxHaveItemNumShow = 1;
 		MainControoler main = Hub();
+		Assert.True(GlobalParam.ItemOverFlg);
 		main.OpenSellItemWindow();
 		ItemPlate card = main.itemWindow.GetComponentInChildren<ItemPlate>();
 		Assert.Equal("Long Bow Lv.3", card.itemNameLabel.text);
@@ -274,6 +276,7 @@ public class HubTests : GameTest {
 		Assert.Equal("302", PlayerPrefs.GetString("HaveGold"));
 		Assert.False(PlayerPrefs.HasKey("ItemData1"));
 		Assert.Empty(Object.FindObjectsOfType<ItemPlate>());
+		Assert.False(GlobalParam.ItemOverFlg);
 	}
 
 	static ItemPlate[] Plates(MainControoler main) {
@@ -329,12 +332,12 @@ public class HubTests : GameTest {
 	}
 
 	[Fact]
-	public void SkillListSortsEquipsRefusesTwinsRemovesAndSells() {
+	public void SkillListSortsEquipsRefusesTwinsAndRemoves() {
 		GetState.GameDataInstance();
 		int area = ItemDataGenerate.SkillGenerate(3, 0, 0);
 		int area2 = ItemDataGenerate.SkillGenerate(3, 2, 0);
 		ItemDataGenerate.SkillGenerate(5, 1, 120);
-		int heal = ItemDataGenerate.SkillGenerate(0, 3, 0);
+		ItemDataGenerate.SkillGenerate(0, 3, 0);
 		MainControoler main = Hub();
 		main.OpenTeamWindow();
 		UnitDetealWindow unit = main.unitDetealWindowControoler;
@@ -368,9 +371,24 @@ public class HubTests : GameTest {
 		equipped.DisideButton();
 		Assert.Equal(-1, PlayerPrefs.GetInt("skill0_0"));
 		Assert.Equal(4, GlobalParam.skillHaveNum);
+	}
 
-		list.gameObject.SetActive(true);
-		list.CallSkillListWindow(0, -1, 0, 0, true);
+	[Fact]
+	public void SkillShopOpensOverAFreeHubSellsAndLiftsTheLimit() {
+		GlobalParam.maxHaveSkillNumShow = 2;
+		GetState.GameDataInstance();
+		ItemDataGenerate.SkillGenerate(3, 0, 0);
+		int heal = ItemDataGenerate.SkillGenerate(0, 3, 0);
+		MainControoler main = Hub();
+		ShopControoler shop = main.GetComponent<ShopControoler>();
+		SkillListWindowControoler list = shop.skillListWindow;
+		Assert.True(GlobalParam.SkillOverFlg);
+		main.OpenTeamWindow();
+		shop.OpenSellSkillWindow();
+		Assert.False(list.gameObject.activeSelf);
+		main.unitDetealWindowControoler.CloseButton();
+		shop.OpenSellSkillWindow();
+		Assert.Equal("Level:\nHigh", list.shopSortText.text);
 		SkillListPlate card = PlateOf(list.gridObj2, heal);
 		int price = GetState.SkillIndexData(heal)[8];
 		Assert.Equal("Sell  [ffcc00]" + price + "G[-]", card.buttonText.text);
@@ -382,6 +400,33 @@ public class HubTests : GameTest {
 		Engine.Step();
 		Assert.Equal(price, GlobalParam.haveGold);
 		Assert.False(PlayerPrefs.HasKey("SkillData" + heal));
-		Assert.Equal(3, list.gridObj2.GetComponentsInChildren<SkillListPlate>().Length);
+		Assert.Single(list.gridObj2.GetComponentsInChildren<SkillListPlate>());
+		Assert.False(GlobalParam.SkillOverFlg);
+		shop.CloseSellSkillWindow();
+		Assert.False(list.gameObject.activeSelf || GlobalParam.MainWindowOpenFlg);
+		main.OpenAreanaButton();
+		Assert.False(main.arrartWindow.activeSelf);
+		Assert.Equal("About arena", Tyutoreal(main).title.text);
+	}
+
+	[Fact]
+	public void OptionButtonsSaveAndShowTheirValuesAndWrapRound() {
+		PlayerPrefs.SetInt("AutoSellFlg", 4);
+		MainControoler main = Hub();
+		main.OpenOptionWindow();
+		OptionWindowControoler option = main.optionWindow.GetComponent<OptionWindowControoler>();
+		string[] Shown() { return new[] { option.slowModeLabel.text, option.autoSellLabel.text, option.moveSpeedLabel.text }; }
+		Assert.Equal(new[] { "OFF", "Up to S.RARE", "0.2" }, Shown());
+		option.SlowModeButton();
+		option.AutoSellButton();
+		option.MoveSpeedButton();
+		Assert.Equal(new[] { "ON", "Up to LEGEND", "0.3" }, Shown());
+		Assert.Equal(new[] { 1, 5 }, new[] { PlayerPrefs.GetInt("SlowMode"), PlayerPrefs.GetInt("AutoSellFlg") });
+		option.SlowModeButton();
+		option.AutoSellButton();
+		for (int i = 0; i < 3; i++) option.MoveSpeedButton();
+		Assert.Equal(new[] { "OFF", "OFF", "0.1" }, Shown());
+		Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("SlowMode"), PlayerPrefs.GetInt("AutoSellFlg") });
+		Assert.Equal(0.1f, PlayerPrefs.GetFloat("MoveSpeed"));
 	}
 }

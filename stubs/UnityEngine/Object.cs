@@ -83,6 +83,11 @@ namespace UnityEngine {
 			foreach (Component c in components) if (c is T t) return t;
 			return default(T);
 		}
+		public T[] GetComponents<T>() {
+			List<T> found = new List<T>();
+			foreach (Component c in components) if (c is T t) found.Add(t);
+			return found.ToArray();
+		}
 		public T GetComponentInChildren<T>() {
 			T[] all = GetComponentsInChildren<T>();
 			return all.Length > 0 ? all[0] : default(T);
