@@ -6,7 +6,8 @@ public class ArratWindow : MonoBehaviour {
 
 	/// <summary>
 	/// 0 items or skills at their limit, 1 a skill of that kind already equipped, 2 not enough gold,
-	/// 3 the level at its top, 5 the warp gate not open yet, 6 the warp gate opened with an SP dungeon ticket.
+	/// 3 the level at its top, 5 the warp gate not open yet, 6 the warp gate opened with an SP
+	/// dungeon ticket.
 	/// </summary>
 	public void ShowText(int num){
 		string[] textJp = {

@@ -33,7 +33,8 @@ namespace UnityEngine {
 			return g;
 		}
 
-		/// <summary>One frame: Start, Update, trigger contacts, due Invokes and coroutines, then the frame's end.</summary>
+		/// <summary>One frame: Start, Update, trigger contacts, due Invokes and coroutines, then the
+		/// frame's end.</summary>
 		public static void Step(float dt = 1f / 60f) {
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
