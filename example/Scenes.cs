@@ -210,7 +210,14 @@ public static class Scenes {
 		skills.gameControoler = game;
 		for (int i = 0; i < 8; i++) {
 			GameObject skill = Engine.Prefab("skill_" + i);
-			skill.AddComponent<ShotAttacks>();
+			ShotAttacks attack = skill.AddComponent<ShotAttacks>();
+			attack.moveSpeed = 8;
+			attack.maxDistance = 12;
+			// Types 3 to 7 attack and break pots as the shots do; 1 and 2 strengthen, 0 heals.
+			if (i >= 3) {
+				skill.layer = 10;
+				skill.AddComponent<BoxCollider>();
+			}
 			Resources.assets["SkillObj/skill_" + i] = skill;
 		}
 
