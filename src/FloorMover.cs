@@ -19,7 +19,7 @@ public class FloorMover : MonoBehaviour {
 		// The floor only acts after the final distance is passed and the camera is more than 6
 		// units above it.
 		if(GlobalParam.distance > GlobalParam.finalDistance) {
-			// The door flag is global, so at most one door is placed across all floors.
+			// The door flag is cleared as each floor starts, so each floor places one door.
 			if(camera.transform.position.y > gameObject.transform.position.y + 6.0f && !GlobalParam.instanceDoorFlg){
 				if(GlobalParam.distance<24){
 					Vector3 instancePosition=new Vector3(gameObject.transform.position.x, gameObject.transform.position.y+ MoveChangePosY,gameObject.transform.position.z);

@@ -14,6 +14,7 @@ public class GameControoler : MonoBehaviour {
 
 	void Start(){
 		GlobalParam.distance = GlobalParam.missionDistance;
+		GlobalParam.instanceDoorFlg = false;
 		//ランの最初のフロアなら獲得物をリセット
 		if(GlobalParam.missionID == GlobalParam.StartMissionID){
 			GlobalParam.getGold = 0;

@@ -46,6 +46,14 @@ public class BattleTests : GameTest {
 		Assert.Equal("Go on to floor 6?", game.jugeWindow.GetComponent<YesNoWindowControoler>().text.text);
 	}
 
+	// Near the floor's end, a camera past the first floor tile places the stairs door above it.
+	static void PlacesItsDoor() {
+		GlobalParam.distance = 20;
+		GameObject.Find("Main Camera").transform.Translate(0, 7, 0);
+		Engine.Step();
+		Assert.Equal(12f, GameObject.Find("Door(Clone)").transform.position.y);
+	}
+
 	[Fact]
 	public void ARunStartsOnAListedFloorGoesOnAndEndsInTheResults() {
 		PlayerPrefs.SetInt("ClearDansion", 3);
@@ -68,6 +76,7 @@ public class BattleTests : GameTest {
 		Assert.False(GlobalParam.MainWindowOpenFlg);
 
 		Engine.Step();
+		PlacesItsDoor();
 		GlobalParam.getGold = 9;
 		GlobalParam.distance = 1.05f;
 		Engine.Run(0.2f);
@@ -79,6 +88,7 @@ public class BattleTests : GameTest {
 		Assert.Equal(4, GlobalParam.missionID);
 		Assert.Equal(3, GlobalParam.StartMissionID);
 		Assert.Equal(9, GlobalParam.getGold);
+		PlacesItsDoor();
 		GlobalParam.distance = 1.05f;
 		Engine.Run(0.2f);
 		Assert.Equal(5, PlayerPrefs.GetInt("ClearDansion"));
