@@ -1,9 +1,11 @@
 // The start: plays the engine's part. It builds the scenes (Scenes.cs), keeps the save in
 // playerprefs.json, starts at Home, and reads commands: "tap" taps the screen, "drag <dx> <dy>"
-// moves a finger by that much for one frame and lifts it, "<object> <method> [number]" presses a
-// button (NGUI calls the method on the button's target), "wait <seconds>" lets that much time pass
-// and an empty line a second. After each it prints the scene when it changed and the labels whose
-// text changed.
+// moves a finger by that much for one frame and lifts it, "scroll <object> <dy>" moves a list's grid
+// up as NGUI's drag panel would, "<object> <method> [number]" presses a button (NGUI calls the
+// method on the button's target), "wait <seconds>" lets that much time pass and an empty line a
+// second. After each it prints the scene when it changed and the labels whose text changed, by
+// their paths; a name that other children of the same parent share gets its number among them
+// ("ItemPlate(Clone)#2"), and an object may be named by the end of such a path.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -35,6 +37,9 @@ public static class Program {
 				Input.touches.Clear();
 			} else if (words.Length == 2 && words[0] == "wait") {
 				span = float.Parse(words[1]);
+			} else if (words.Length == 3 && words[0] == "scroll") {
+				GameObject grid = Named(words[1]);
+				if (grid != null) grid.transform.Translate(0, float.Parse(words[2]), 0);
 			} else if (words.Length >= 2) {
 				Press(words);
 			}
@@ -46,11 +51,8 @@ public static class Program {
 	// As NGUI: a disabled UIButton on the pressed object takes no press; the method is called on the
 	// pressed object or, as a button's target, on the nearest parent that has it.
 	static void Press(string[] words) {
-		GameObject pressed = GameObject.Find(words[0]);
-		if (pressed == null) {
-			Console.WriteLine("no object " + words[0]);
-			return;
-		}
+		GameObject pressed = Named(words[0]);
+		if (pressed == null) return;
 		UIButton button = pressed.GetComponent<UIButton>();
 		if (button != null && !button.enabled) return;
 		Transform target = pressed.transform;
@@ -63,6 +65,41 @@ public static class Program {
 
 	const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
+	// A bare name as GameObject.Find; a numbered name or a path by the end of an object's path.
+	static GameObject Named(string name) {
+		bool numbered = name.Contains('/') || name.Contains('#');
+		GameObject found = numbered ? null : GameObject.Find(name);
+		if (numbered) {
+			foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>()) {
+				string path = Path(t);
+				if (path == name || path.EndsWith("/" + name)) {
+					found = t.gameObject;
+					break;
+				}
+			}
+		}
+		if (found == null) Console.WriteLine("no object " + name);
+		return found;
+	}
+
+	static string Path(Transform t) {
+		string path = null;
+		for (; t != null; t = t.parent) {
+			string name = t.name;
+			if (t.parent != null) {
+				int same = 0, number = 0;
+				for (int i = 0; i < t.parent.childCount; i++) {
+					if (t.parent.GetChild(i).name != name) continue;
+					same++;
+					if (t.parent.GetChild(i) == t) number = same;
+				}
+				if (same > 1) name += "#" + number;
+			}
+			path = path == null ? name : name + "/" + path;
+		}
+		return path;
+	}
+
 	static void Print() {
 		if (Application.loadedLevelName != scene) {
 			scene = Application.loadedLevelName;
@@ -70,8 +107,7 @@ public static class Program {
 			Console.WriteLine("== " + scene);
 		}
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>()) {
-			string path = label.name;
-			for (Transform t = label.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+			string path = Path(label.transform);
 			string old;
 			if (!shown.TryGetValue(path, out old) || old != label.text) {
 				shown[path] = label.text;

@@ -290,7 +290,7 @@ public class SkillListPlate : MonoBehaviour
 					// When the equipped skill fills row 0, rows are shifted one from list indices.
 					// The data index therefore advances by 5 while the row advances by 6, and the
 					// bound uses <= instead of <.
-					if (posIndex == 0 && PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) != -1) {
+					if (skillPos != -1 && posIndex == 0 && PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) != -1) {
 						if (itemIndex + skipCount <= GetState.HaveSkillDataList.Count) {
 							itemIndex += skipCount - 1;
 							posIndex += skipCount;

@@ -284,6 +284,45 @@ public class HubTests : GameTest {
 		return main.itemWindow.GetComponentsInChildren<ItemPlate>().OrderBy(p => p.posIndex).ToArray();
 	}
 
+	// As NGUI's drag panel moves a list's grid; the cards check their place every 0.02 s.
+	static void Scroll(Transform grid, float dy) {
+		grid.Translate(0, dy, 0);
+		Engine.Run(0.1f);
+	}
+
+	[Fact]
+	public void ListsLongerThanTheirCardsMoveCardsThatLeaveTheTop() {
+		GetState.GameDataInstance();
+		for (int i = 0; i < 10; i++) {
+			ItemDataGenerate.ItemGenerate(i % 5, 0, 0);
+			ItemDataGenerate.SkillGenerate(i % 8, 0, 0);
+		}
+		MainControoler main = Hub();
+		main.OpenSellItemWindow();
+		ItemPlate[] items = Plates(main);
+		Assert.Equal(7, items.Length);
+		Transform grid = main.itemWindow.GetComponent<ItemWindowControoler>().gridObj.transform;
+		Scroll(grid, 1.5f);
+		Assert.Equal(Enumerable.Range(3, 7), Plates(main).Select(p => p.itemIndex));
+		Assert.Equal(GetState.haveItemDataList.Skip(7).Select(d => d.itemIndex), items.Take(3).Select(p => p.itemDataIndex));
+		Scroll(grid, -2.3f);
+		Assert.Equal(Enumerable.Range(0, 7), Plates(main).Select(p => p.itemIndex));
+		Assert.Equal(GetState.haveItemDataList[0].itemIndex, items[0].itemDataIndex);
+		main.CloseItemWindow();
+
+		ShopControoler shop = main.GetComponent<ShopControoler>();
+		shop.OpenSellSkillWindow();
+		GameObject skillGrid = shop.skillListWindow.gridObj2;
+		SkillListPlate[] skills = skillGrid.GetComponentsInChildren<SkillListPlate>();
+		Assert.Equal(6, skills.Length);
+		Scroll(skillGrid.transform, 1.5f);
+		Assert.Equal(new[] { 6, 7, 8, 3, 4, 5 }, skills.Select(p => p.itemIndex));
+		Assert.StartsWith(SkillData.SkillNameEn[GetState.HaveSkillDataList[8].ID] + " ", skills[2].itemNameLabel.text);
+		Scroll(skillGrid.transform, -2.3f);
+		Assert.Equal(Enumerable.Range(0, 6), skills.Select(p => p.itemIndex));
+		Assert.StartsWith(SkillData.SkillNameEn[GetState.HaveSkillDataList[0].ID] + " ", skills[0].itemNameLabel.text);
+	}
+
 	[Fact]
 	public void EquipListChecksThenEquipsKeepsOrRemoves() {
 		GetState.GameDataInstance();

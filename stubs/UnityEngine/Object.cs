@@ -162,6 +162,8 @@ namespace UnityEngine {
 		}
 
 		public void Translate(float x, float y, float z) { position = position + new Vector3(x, y, z); }
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
 	}
 
 	public class MonoBehaviour : Component {
