@@ -108,7 +108,7 @@ public class ItemPlate : MonoBehaviour {
 					{
 						// A jump happens only if the target list index exists; otherwise the plate
 						// stays parked past the end of the list.
-						if (itemIndex + skipCount < GetState.haveItemDataList.Count)
+						if (itemIndex + skipCount <= GetState.haveItemDataList.Count)
 						{
 							itemIndex += (skipCount - 1);
 							posIndex += skipCount;
@@ -397,6 +397,10 @@ public class ItemPlate : MonoBehaviour {
 		if (newFlg) //新規板
 		{
 			newMark.SetActive(true);
+		}
+		else
+		{
+			newMark.SetActive(false);
 		}
 	}
 	
@@ -755,10 +759,8 @@ public class ItemPlate : MonoBehaviour {
 				{
 					this.buttonLabel.text = "Sell\n[ffcc00]" + itemDatas[14] + "G[-]";
 				}
-				// The button's default colour is not reset on unlock, unlike the path in
-				// InstancePlate, so a plate locked when it was built keeps noSaleColor until it is
-				// rebuilt.
 				this.buttonObj.GetComponent<UIButton>().enabled = true;
+				this.buttonObj.GetComponent<UIButton>().defaultColor = defaltButtonColor;
 			}
 		}
 		else
@@ -769,6 +771,7 @@ public class ItemPlate : MonoBehaviour {
 			if (type == 2 && itemPos == -1 && PlayerPrefs.GetInt("ProtectionItem" + itemDataIndex) == 1)
 			{
 				this.buttonObj.GetComponent<UIButton>().enabled = false;
+				this.buttonObj.GetComponent<UIButton>().defaultColor = noSaleColor;
 				if (GlobalParam.langage == 0)
 				{
 					buttonObj.GetComponentInChildren<UILabel>().text = "売却不可";

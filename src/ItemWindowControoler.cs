@@ -12,6 +12,8 @@ public class ItemWindowControoler : MonoBehaviour {
 	public UnitDetealWindow unitDetealWindow;
 	public UILabel haveItemNum;
 	public Color overColor;
+	bool numColorFlg;
+	Color defaltNumColor;
 
 	float margin = 0.4415f;
 
@@ -32,8 +34,14 @@ public class ItemWindowControoler : MonoBehaviour {
 		}
 
 		haveItemNum.text = GlobalParam.itemHaveNum + " / " + GlobalParam.maxHaveItemNumShow;
+		if(!numColorFlg){
+			numColorFlg = true;
+			defaltNumColor = haveItemNum.color;
+		}
 		if(GlobalParam.itemHaveNum >= GlobalParam.maxHaveItemNumShow){
 			haveItemNum.color = overColor;
+		}else{
+			haveItemNum.color = defaltNumColor;
 		}
 	}
 

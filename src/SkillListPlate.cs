@@ -354,6 +354,7 @@ public class SkillListPlate : MonoBehaviour
 					buttonText.text = "Sell  [ffcc00]" + sellGold + "G[-]";
 				}
 				buttonObj.GetComponent<UIButton> ().enabled = true;
+				buttonObj.GetComponent<UIButton> ().defaultColor = defaltButtonColor;
 			}
 		} else {
 			//保護
@@ -364,6 +365,7 @@ public class SkillListPlate : MonoBehaviour
 			//保護されたら売却できないようにする
 			if (sellFlg && PlayerPrefs.GetInt ("ProtectionSkill" + dataIndex) == 1) {
 				buttonObj.GetComponent<UIButton> ().enabled = false;
+				buttonObj.GetComponent<UIButton> ().defaultColor = noSaleColor;
 				if (GlobalParam.langage == 0) {
 					buttonText.text = "売却不可";
 				} else {

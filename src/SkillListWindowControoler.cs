@@ -30,6 +30,8 @@ public class SkillListWindowControoler : MonoBehaviour
 	
 	public UILabel haveSkillNum;
 	public Color overColor;
+	private bool numColorFlg;
+	private Color defaltNumColor;
 	public float margin = 0.56f;
 	
 	public int tabType;
@@ -160,8 +162,14 @@ public class SkillListWindowControoler : MonoBehaviour
 		
 		haveSkillNum.text = GlobalParam.skillHaveNum+" / "+GlobalParam.maxHaveSkillNumShow;
 		
+		if(!numColorFlg){
+			numColorFlg = true;
+			defaltNumColor = haveSkillNum.color;
+		}
 		if(GlobalParam.skillHaveNum >= GlobalParam.maxHaveSkillNumShow){
 			haveSkillNum.color = overColor;
+		}else{
+			haveSkillNum.color = defaltNumColor;
 		}
 	}
 	

@@ -321,6 +321,17 @@ public class HubTests : GameTest {
 		Scroll(skillGrid.transform, -2.3f);
 		Assert.Equal(Enumerable.Range(0, 6), skills.Select(p => p.itemIndex));
 		Assert.StartsWith(SkillData.SkillNameEn[GetState.HaveSkillDataList[0].ID] + " ", skills[0].itemNameLabel.text);
+		shop.CloseSellSkillWindow();
+
+		// Seven weapons under the equipped one: the top card moves onto the last of them.
+		PlayerPrefs.DeleteKey("ItemData" + GetState.haveItemDataList.First(d => d.ID == 0).itemIndex);
+		grid.position = Vector3.zero;
+		main.OpenTeamWindow();
+		main.unitDetealWindowControoler.OpenItemWindow(0);
+		ItemPlate top = Plates(main)[0];
+		Scroll(grid, 0.2f);
+		Assert.Equal(7, GetState.haveItemDataList.Count);
+		Assert.Equal(GetState.haveItemDataList[6].itemIndex, top.itemDataIndex);
 	}
 
 	[Fact]
