@@ -215,107 +215,85 @@ public class HelpWindow : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// tmpText points at the topic array itself; the new array made just before is replaced right
-	/// away.
-	/// </summary>
 	public void GetHelpText(){
 		switch(type){
 		case 0:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help0TextJP.Length];
 				tmpText = this.Help0TextJP;
 				this.title.text = HelpTitleJP[0];
 			}else{
-				tmpText = new string[this.Help0TextEn.Length];
 				tmpText = this.Help0TextEn;
 				this.title.text = HelpTitleEn[0];
 			}
 			break;
 		case 1:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help1TextJP.Length];
 				tmpText = this.Help1TextJP;
 				this.title.text = HelpTitleJP[1];
 			}else{
-				tmpText = new string[this.Help1TextEn.Length];
 				tmpText = this.Help1TextEn;
 				this.title.text = HelpTitleEn[1];
 			}
 			break;
 		case 2:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help2TextJP.Length];
 				tmpText = this.Help2TextJP;
 				this.title.text = HelpTitleJP[2];
 			}else{
-				tmpText = new string[this.Help2TextEn.Length];
 				tmpText = this.Help2TextEn;
 				this.title.text = HelpTitleEn[2];
 			}
 			break;
 		case 3:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help3TextJP.Length];
 				tmpText = this.Help3TextJP;
 				this.title.text = HelpTitleJP[3];
 			}else{
-				tmpText = new string[this.Help3TextEn.Length];
 				tmpText = this.Help3TextEn;
 				this.title.text = HelpTitleEn[3];
 			}
 			break;
 		case 4:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help4TextJP.Length];
 				tmpText = this.Help4TextJP;
 				this.title.text = HelpTitleJP[4];
 			}else{
-				tmpText = new string[this.Help4TextEn.Length];
 				tmpText = this.Help4TextEn;
 				this.title.text = HelpTitleEn[4];
 			}
 			break;
 		case 5:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help5TextJP.Length];
 				tmpText = this.Help5TextJP;
 				this.title.text = HelpTitleJP[5];
 			}else{
-				tmpText = new string[this.Help5TextEn.Length];
 				tmpText = this.Help5TextEn;
 				this.title.text = HelpTitleEn[5];
 			}
 			break;
 		case 6:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help6TextJP.Length];
 				tmpText = this.Help6TextJP;
 				this.title.text = HelpTitleJP[6];
 			}else{
-				tmpText = new string[this.Help6TextEn.Length];
 				tmpText = this.Help6TextEn;
 				this.title.text = HelpTitleEn[6];
 			}
 			break;
 		case 7:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help7TextJP.Length];
 				tmpText = this.Help7TextJP;
 				this.title.text = HelpTitleJP[7];
 			}else{
-				tmpText = new string[this.Help7TextEn.Length];
 				tmpText = this.Help7TextEn;
 				this.title.text = HelpTitleEn[7];
 			}
 			break;
 		case 8:
 			if(GlobalParam.langage == 0){
-				tmpText = new string[this.Help8TextJP.Length];
 				tmpText = this.Help8TextJP;
 				this.title.text = HelpTitleJP[8];
 			}else{
-				tmpText = new string[this.Help8TextEn.Length];
 				tmpText = this.Help8TextEn;
 				this.title.text = HelpTitleEn[8];
 			}

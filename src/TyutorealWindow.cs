@@ -227,13 +227,9 @@ public class TyutorealWindow : MonoBehaviour {
 			// Language 0 selects Japanese; any other value falls back to English.
 			if(GlobalParam.langage==0)
 			{
-				tmpText=new string[Tyutoreal0TextJP.Length];
-				// The array allocated on the line above is replaced at once, so tmpText always
-				// refers to the shared page array itself.
 				tmpText=Tyutoreal0TextJP;
 				title.text=TyutorealTitleTextJp[0];
 			}else{
-				tmpText=new string[Tyutoreal0TextEn.Length];
 				tmpText=Tyutoreal0TextEn;
 				title.text=TyutorealTitleTextEn[0];
 			}
@@ -242,11 +238,9 @@ public class TyutorealWindow : MonoBehaviour {
 		case 1:
 			if(GlobalParam.langage==0)
 			{
-			tmpText=new string[Tyutoreal1TextJP.Length];
 			tmpText=Tyutoreal1TextJP;
 			title.text=TyutorealTitleTextJp[1];
 			}else{
-				tmpText=new string[Tyutoreal1TextEn.Length];
 				tmpText=Tyutoreal1TextEn;
 				title.text=TyutorealTitleTextEn[1];
 			}
@@ -255,11 +249,9 @@ public class TyutorealWindow : MonoBehaviour {
 		case 2:
 			if(GlobalParam.langage==0)
 			{
-				tmpText=new string[Tyutoreal2TextJP.Length];
 				tmpText=Tyutoreal2TextJP;
 				title.text=TyutorealTitleTextJp[2];
 			}else{
-				tmpText=new string[Tyutoreal2TextEn.Length];
 				tmpText=Tyutoreal2TextEn;
 				title.text=TyutorealTitleTextEn[2];
 			}
@@ -268,11 +260,9 @@ public class TyutorealWindow : MonoBehaviour {
 		case 3:
 			if(GlobalParam.langage==0)
 			{
-				tmpText=new string[Tyutoreal3TextJP.Length];
 				tmpText=Tyutoreal3TextJP;
 				title.text=TyutorealTitleTextJp[3];
 			}else{
-				tmpText=new string[Tyutoreal3TextEn.Length];
 				tmpText=Tyutoreal3TextEn;
 				title.text=TyutorealTitleTextEn[3];
 			}
@@ -281,11 +271,9 @@ public class TyutorealWindow : MonoBehaviour {
 		case 4:
 			if(GlobalParam.langage==0)
 			{
-				tmpText=new string[Tyutoreal4TextJP.Length];
 				tmpText=Tyutoreal4TextJP;
 				title.text=TyutorealTitleTextJp[4];
 			}else{
-				tmpText=new string[Tyutoreal4TextEn.Length];
 				tmpText=Tyutoreal4TextEn;
 				title.text=TyutorealTitleTextEn[4];
 			}
@@ -295,11 +283,9 @@ public class TyutorealWindow : MonoBehaviour {
 		case 5:
 			if(GlobalParam.langage==0)
 			{
-				tmpText=new string[Tyutoreal5TextJP.Length];
 				tmpText=Tyutoreal5TextJP;
 				title.text=TyutorealTitleTextJp[5];
 			}else{
-				tmpText=new string[Tyutoreal5TextEn.Length];
 				tmpText=Tyutoreal5TextEn;
 				title.text=TyutorealTitleTextEn[5];
 			}
