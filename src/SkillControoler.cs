@@ -94,8 +94,7 @@ public class SkillControoler : MonoBehaviour {
 				}else{
 					// Cover height runs from 200 when just reset down to 0 when full: max 4 with 1
 					// second charged gives (4-1)/4*200 = 150.
-					int number = (int)(((skillMaxPt[i] - GlobalParam.skillChagePar[i] ) / skillMaxPt[i]) * 200.0f);
-					skillButtonSprite[i].height = number; 
+					skillButtonSprite[i].height = (int)(((skillMaxPt[i] - GlobalParam.skillChagePar[i] ) / skillMaxPt[i]) * 200.0f);
 				}
 
 				chageLevelLabel[i].text = GlobalParam.skillLevel[i].ToString();
@@ -158,8 +157,7 @@ public class SkillControoler : MonoBehaviour {
 							soundControoler.SoundPlay(14);
 						}
 
-						int number = (int)(((skillMaxPt[i] - GlobalParam.skillChagePar[i] ) / skillMaxPt[i]) * 200.0f);
-						skillButtonSprite[i].height = number; 
+						skillButtonSprite[i].height = (int)(((skillMaxPt[i] - GlobalParam.skillChagePar[i] ) / skillMaxPt[i]) * 200.0f);
 					}else{
 						skillButtonSprite[i].height = 0;
 					}

@@ -66,8 +66,7 @@ public class SkillListWindowControoler : MonoBehaviour
 		if(!shopFlg){
 			//ロックされているかチェック
 			if(PlayerPrefs.GetInt("skill"+index+"_"+skillPos)!=-1){
-				GameObject objInstance = null;
-				objInstance=(GameObject)Instantiate(generatePlate);
+				GameObject objInstance=(GameObject)Instantiate(generatePlate);
 				objInstance.transform.parent = gridObj.transform;
 				objInstance.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 				
@@ -100,8 +99,7 @@ public class SkillListWindowControoler : MonoBehaviour
 		
 		
 		for(int i=0;i<GetState.HaveSkillDataList.Count;i++){
-			GameObject objInstance = null;
-			objInstance=(GameObject)Instantiate(generatePlate);
+			GameObject objInstance=(GameObject)Instantiate(generatePlate);
 			if(shopFlg){
 				objInstance.transform.parent = gridObj2.transform;
 			}else{

@@ -43,7 +43,7 @@ public class TorejyarBox : MonoBehaviour {
 
 		GetComponent<TweenScale>().enabled = true;
 		
-		GameObject torejyarGetEf = Instantiate(gameControoler.battleView.torejyarGetEff, gameObject.transform.position, gameControoler.battleView.torejyarGetEff.transform.rotation) as GameObject;
+		Instantiate(gameControoler.battleView.torejyarGetEff, gameObject.transform.position, gameControoler.battleView.torejyarGetEff.transform.rotation);
 
 		// Rarities outside 0 to 2 are not counted.
 		switch(dropRearity){
