@@ -230,7 +230,7 @@ public class SkillControoler : MonoBehaviour {
 				// For type 5 this gives 2 + level shots 0.15 s apart, four at level 2, and the
 				// slot resets after the last; other types reset on their first shot.
 				if(!homingShotFlg){
-					shotCount = 1 + GlobalParam.skillLevel[num] * 1;
+					shotCount = 1 + GlobalParam.skillLevel[num];
 					homingShotFlg = true;
 				}
 

@@ -76,7 +76,7 @@ public class SkillListPlate : MonoBehaviour
 		if (!instanceFlg) {
 			instanceFlg = true;
 			defoltSize = shaine.height;
-			defaltButtonColor = buttonObj.GetComponent<UIButton> ().defaultColor;
+			defaltButtonColor = buttonObj.defaultColor;
 		}
 
 
@@ -136,8 +136,8 @@ public class SkillListPlate : MonoBehaviour
 			if (PlayerPrefs.GetInt ("ProtectionSkill" + dataIndex) == 1) {
 				// Protected skills cannot be sold. The button is disabled and recoloured, and it
 				// must be re-enabled in the else branch because plates are reused.
-				buttonObj.GetComponent<UIButton> ().enabled = false;
-				buttonObj.GetComponent<UIButton> ().defaultColor = noSaleColor;
+				buttonObj.enabled = false;
+				buttonObj.defaultColor = noSaleColor;
 				if (GlobalParam.langage == 0) {
 					buttonText.text = "売却不可";
 				} else {
@@ -145,8 +145,8 @@ public class SkillListPlate : MonoBehaviour
 				}
 					
 			} else {
-				buttonObj.GetComponent<UIButton> ().enabled = true;
-				buttonObj.GetComponent<UIButton> ().defaultColor = defaltButtonColor;
+				buttonObj.enabled = true;
+				buttonObj.defaultColor = defaltButtonColor;
 			}
 				
 
@@ -353,8 +353,8 @@ public class SkillListPlate : MonoBehaviour
 				} else {
 					buttonText.text = "Sell  [ffcc00]" + sellGold + "G[-]";
 				}
-				buttonObj.GetComponent<UIButton> ().enabled = true;
-				buttonObj.GetComponent<UIButton> ().defaultColor = defaltButtonColor;
+				buttonObj.enabled = true;
+				buttonObj.defaultColor = defaltButtonColor;
 			}
 		} else {
 			//保護
@@ -364,8 +364,8 @@ public class SkillListPlate : MonoBehaviour
 
 			//保護されたら売却できないようにする
 			if (sellFlg && PlayerPrefs.GetInt ("ProtectionSkill" + dataIndex) == 1) {
-				buttonObj.GetComponent<UIButton> ().enabled = false;
-				buttonObj.GetComponent<UIButton> ().defaultColor = noSaleColor;
+				buttonObj.enabled = false;
+				buttonObj.defaultColor = noSaleColor;
 				if (GlobalParam.langage == 0) {
 					buttonText.text = "売却不可";
 				} else {

@@ -21,9 +21,9 @@ public class cloudMove : MonoBehaviour {
 	
 	void GetPos(){
 		// Integer Random.Range excludes its upper bound, so Y is 4 to 11 and X is -2 to 3.
-		float randmY = (float)Random.Range(4,12);
+		float randmY = Random.Range(4,12);
 		
-		float randmX = (float)Random.Range(-2,4);
+		float randmX = Random.Range(-2,4);
 		
 		//収まり位置の決定
 		this.gameObject.transform.position = new Vector3(randmX,randmY,1);
