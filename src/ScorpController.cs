@@ -80,7 +80,7 @@ public class ScorpController : MonoBehaviour {
 
 				
 				
-				if(GlobalParam.distance>1){
+				if(GlobalParam.distance>GlobalParam.finalDistance){
 				if(!GlobalParam.areanaFlg){	
 					// Outside the arena the vertical limits rise with the scroll speed, keeping
 					// the craft inside the moving play area.
