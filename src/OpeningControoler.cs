@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class OpeningControoler : MonoBehaviour {
 
-	int num;
+	int lineIndex;
 	public UILabel label;
 	bool tapOnFlg;
 
@@ -35,7 +35,7 @@ public class OpeningControoler : MonoBehaviour {
 		if( Input.GetMouseButton(0) && tapOnFlg){
 	
 		// Both text arrays hold five lines, so the Jp length also bounds the English index.
-		if( num >= textJp.Length ){
+		if( lineIndex >= textJp.Length ){
 	
 			EndEvent();
 	
@@ -48,24 +48,24 @@ public class OpeningControoler : MonoBehaviour {
 	}
 	
 	public void ShowText(){
-		Debug.Log(num);
+		Debug.Log(lineIndex);
 		// Finish completes any line still typing before its text is replaced.
 		label.GetComponent<TypewriterEffect>().Finish();
 	
 		// A langage of zero picks Japanese; any other value picks English.
 		if( GlobalParam.langage == 0){
 	
-			label.text = textJp[num];
+			label.text = textJp[lineIndex];
 	
 	}else{
 	
-	label.text = textEn[num];
+	label.text = textEn[lineIndex];
 	
 	}
 	
 	label.GetComponent<TypewriterEffect>().enabled = true;
 	label.GetComponent<TypewriterEffect>().ResetToBeginning();
-		num++;
+		lineIndex++;
 		
 		// Taps are ignored for 0.3 seconds so one press does not skip lines.
 		Invoke("On",0.3f);

@@ -16,7 +16,7 @@ public class ResultControoler : MonoBehaviour {
 	public GameObject itemPlate;
 	public GameObject skillPlate;
 	public GameObject backFeed;
-	private int tmpHP;
+	private int shownGold;
 	public bool resultButtonFlg;
 	public GameObject SPItemPlate;
 
@@ -34,16 +34,16 @@ public class ResultControoler : MonoBehaviour {
 		GlobalParam.haveGold=GlobalParam.haveGold+GlobalParam.getGold;
 		PlayerPrefs.SetString("HaveGold",GlobalParam.haveGold.ToString());
 
-		int a = GlobalParam.getTorejyarBox1 + GlobalParam.getTorejyarBox2 +GlobalParam.getTorejyarBox3;
+		int boxCount = GlobalParam.getTorejyarBox1 + GlobalParam.getTorejyarBox2 +GlobalParam.getTorejyarBox3;
 		// The return button unlocks after about 0.7 seconds per box plus half a second, so 3 boxes
 		// give 2.6 seconds.
-		Invoke("ResultButtonFlg",a*0.7f+0.5f);
+		Invoke("ResultButtonFlg",boxCount*0.7f+0.5f);
 
 		soundControoler.CallBGMStop();
 	}
 
 	void Update () {
-		if(tmpHP != GlobalParam.getGold){
+		if(shownGold != GlobalParam.getGold){
 			GoldCounter();
 		}
 	}
@@ -134,40 +134,40 @@ public class ResultControoler : MonoBehaviour {
 	/// by 500 per frame first.
 	/// </summary>
 	void GoldCounter(){
-		int a=GlobalParam.getGold-tmpHP;
+		int gap=GlobalParam.getGold-shownGold;
 
-		if(a>0){
+		if(gap>0){
 
-			if(a<10){
-				tmpHP+=1;
-			}else if(a<100){
-				tmpHP+=5;
-			}else if(a<1000){
-				tmpHP+=50;
-			}else if(a<10000){
-				tmpHP+=500;
+			if(gap<10){
+				shownGold+=1;
+			}else if(gap<100){
+				shownGold+=5;
+			}else if(gap<1000){
+				shownGold+=50;
+			}else if(gap<10000){
+				shownGold+=500;
 			}else{
-				tmpHP+=5000;
+				shownGold+=5000;
 			}
 
-		}else if(a<0){
+		}else if(gap<0){
 
-			if(a>-10){
-				tmpHP-=1;
-			}else if(a>-100){
-				tmpHP-=5;
-			}else if(a>-1000){
-				tmpHP-=50;
-			}else if(a>-10000){
-				tmpHP-=500;
+			if(gap>-10){
+				shownGold-=1;
+			}else if(gap>-100){
+				shownGold-=5;
+			}else if(gap>-1000){
+				shownGold-=50;
+			}else if(gap>-10000){
+				shownGold-=500;
 			}else{
-				tmpHP-=5000;
+				shownGold-=5000;
 			}
 
 		}
 
 		soundControoler.SoundPlay(1);
-		goldLabel.text=tmpHP.ToString();
+		goldLabel.text=shownGold.ToString();
 	}
 
 	void ResultButtonFlg(){
