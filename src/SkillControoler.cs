@@ -20,10 +20,10 @@ public class SkillControoler : MonoBehaviour {
 	public SoundController soundControoler;
 	bool attackFlg;
 	int shotCount;
-	int tmpNum;
+	int homingSlot;
 	bool homingShotFlg;
 	public GameControoler gameControoler;
-	int autoNum;
+	int autoMagic;
 	public Color[] color;
 	public Color[] textColor;
 	public UIButton autoMagicButton;
@@ -45,9 +45,9 @@ public class SkillControoler : MonoBehaviour {
 	void Start(){
 
 		// 1 turns auto-casting on; any other value leaves it off.
-		autoNum = PlayerPrefs.GetInt("autoMagic");
+		autoMagic = PlayerPrefs.GetInt("autoMagic");
 		
-		if(autoNum == 1){
+		if(autoMagic == 1){
 			autoMagicButton.GetComponent<UISprite>().color = color[0];
 			autoButtonLavel.color = textColor[0];
 			StartCoroutine("CallAI");
@@ -201,16 +201,16 @@ public class SkillControoler : MonoBehaviour {
 		}
 	}
 
-	void InstanceObj(int num){
+	void InstanceObj(int slot){
 
 		if( player != null ){
 			
 			
-			if(skillParam[num,0] == 0){
+			if(skillParam[slot,0] == 0){
 				//回復
 				float plus = 0;
 				// Heal scales with level as 1x, 1.5x or 2x, so power 100 at level 2 heals 150.
-				switch( GlobalParam.skillLevel[num] ){
+				switch( GlobalParam.skillLevel[slot] ){
 					case 1:
 						plus = 1f;
 						break;
@@ -223,60 +223,60 @@ public class SkillControoler : MonoBehaviour {
 						plus = 2f;
 						break;
 				}
-				player.HpHeal((int)(skillParam[num,1] * plus));
+				player.HpHeal((int)(skillParam[slot,1] * plus));
 				
 			}else{
 
 				// For type 5 this gives 2 + level shots 0.15 s apart, four at level 2, and the
 				// slot resets after the last; other types reset on their first shot.
 				if(!homingShotFlg){
-					shotCount = 1 + GlobalParam.skillLevel[num];
+					shotCount = 1 + GlobalParam.skillLevel[slot];
 					homingShotFlg = true;
 				}
 
                 Vector3 instancePosition = player.transform.position;
 
                 // Type 7 spawns 1.25 units above the player.
-                if( skillParam[num, 0] == 7 ){
+                if( skillParam[slot, 0] == 7 ){
                     instancePosition += new Vector3(0.0f, 1.25f, 0.0f); 
                 }
 
 
-				GameObject shotObj = Instantiate( skillObj[num], instancePosition, skillObj[num].transform.rotation) as GameObject;
+				GameObject shotObj = Instantiate( skillObj[slot], instancePosition, skillObj[slot].transform.rotation) as GameObject;
 
 				shotObj.GetComponent<ShotAttacks>().skillControoler = this;
 				
-				shotObj.GetComponent<ShotAttacks>().chageLevel = GlobalParam.skillLevel[num];
+				shotObj.GetComponent<ShotAttacks>().chageLevel = GlobalParam.skillLevel[slot];
 				
 				shotObj.GetComponent<ShotAttacks>().me = player.GetComponent<CharacterController>();
 				
 				shotObj.GetComponent<ShotAttacks>().playerFlg = true;
 				
-				shotObj.GetComponent<ShotAttacks>().skillIndex = num;
+				shotObj.GetComponent<ShotAttacks>().skillIndex = slot;
 				
 				shotObj.GetComponent<ShotAttacks>().gameControoler = gameControoler;
  
 				// Param 4 set to 1 parents the shot to the player so it moves with them.
-				if(skillParam[num,4] == 1){
+				if(skillParam[slot,4] == 1){
 					shotObj.transform.parent = player.gameObject.transform;
 				}
 				
 			}
 		
-			if(skillParam[num,0] == 5 && shotCount > 0 ){
+			if(skillParam[slot,0] == 5 && shotCount > 0 ){
 				shotCount--;
 				Invoke("CallHomingShot", 0.15f);
 				// Holds the slot for CallHomingShot, which takes no argument.
-				tmpNum = num;
+				homingSlot = slot;
 			}else{
 				homingShotFlg = false;
 				// Firing spends all charge: level and progress go back to 0.
-				GlobalParam.skillLevel[num] = 0;
-				GlobalParam.skillChagePar[num] = 0;
-				skillIcon[num].color = buttonColor[0];
-				chageLevelLabel[num].color = levelColor[0];
-				chageLevelTitleLabel[num].color = levelColor[0];
-				chageLevelLabel[num].text = GlobalParam.skillLevel[num].ToString();
+				GlobalParam.skillLevel[slot] = 0;
+				GlobalParam.skillChagePar[slot] = 0;
+				skillIcon[slot].color = buttonColor[0];
+				chageLevelLabel[slot].color = levelColor[0];
+				chageLevelTitleLabel[slot].color = levelColor[0];
+				chageLevelLabel[slot].text = GlobalParam.skillLevel[slot].ToString();
 			}
 			
 
@@ -286,27 +286,27 @@ public class SkillControoler : MonoBehaviour {
 	}
 
 	void CallHomingShot(){
-		InstanceObj(tmpNum);
+		InstanceObj(homingSlot);
 	}
 
 	public void AutoButton(){
 		
-		if(autoNum == 1){
-			autoNum = 0;
+		if(autoMagic == 1){
+			autoMagic = 0;
 			autoMagicButton.GetComponent<UISprite>().color = color[1];
 			autoButtonLavel.color = textColor[1];
 			// Stopped by name to match the string-based StartCoroutine; Unity only stops
 			// string-started coroutines this way.
 			StopCoroutine("CallAI");
 		}else{
-			autoNum = 1;
+			autoMagic = 1;
 			autoMagicButton.GetComponent<UISprite>().color = color[0];
 			autoButtonLavel.color = textColor[0];
 			StartCoroutine("CallAI");
 		}
 		
 		// Saved so Start restores the choice.
-		PlayerPrefs.SetInt("autoMagic",autoNum);
+		PlayerPrefs.SetInt("autoMagic",autoMagic);
 	}
 
 	IEnumerator CallAI(){
