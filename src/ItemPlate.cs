@@ -594,100 +594,100 @@ public class ItemPlate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// num is the stat's index into itemDatas; its label is itemTextLabel[num-1]. Stat 3 is stored
-	/// in hundredths (150 shows "1.50"), stats 4 and 5 in tenths (25 shows "2.5"), and the rest as
-	/// integers.
+	/// statIndex is the stat's index into itemDatas; its label is itemTextLabel[statIndex-1]. Stat 3
+	/// is stored in hundredths (150 shows "1.50"), stats 4 and 5 in tenths (25 shows "2.5"), and the
+	/// rest as integers.
 	/// </summary>
-	private void SetItemNum(int num)
+	private void SetItemNum(int statIndex)
 	{
-		switch (num) {
+		switch (statIndex) {
 		case 3:
 			// Column 17 of the item table selects signed display with a leading "+" for positive
 			// values. When it is 0, the raw value is shown without a sign.
 			if (ItemData.ItemDatas[itemDatas[ 0 ], 17] == 0)
 			{
-				itemTextLabel[num - 1].text = (itemDatas[num] * 0.01f).ToString("f2");
-				itemTextLabel[num - 1].color = stateColor[ 0 ];
+				itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.01f).ToString("f2");
+				itemTextLabel[statIndex - 1].color = stateColor[ 0 ];
 			}
 			else
 			{
 				// For stat 3 the colour order is the reverse of the other stats: stateColor[1]
 				// marks a value of zero or more here, while the others use stateColor[0] for
 				// positive values.
-				if (itemDatas[num] < 0)
+				if (itemDatas[statIndex] < 0)
 				{
-					itemTextLabel[num - 1].text = (itemDatas[num] * 0.01f).ToString("f2");
-					itemTextLabel[num - 1].color = stateColor[ 0 ];
+					itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.01f).ToString("f2");
+					itemTextLabel[statIndex - 1].color = stateColor[ 0 ];
 				}
 				else
 				{
-					itemTextLabel[num-1].text = "+" + (itemDatas[num] * 0.01f).ToString("f2");
-					itemTextLabel[num - 1].color = stateColor[1];
+					itemTextLabel[statIndex-1].text = "+" + (itemDatas[statIndex] * 0.01f).ToString("f2");
+					itemTextLabel[statIndex - 1].color = stateColor[1];
 				}
 			}
 			break;
 		case 4:
 			if (ItemData.ItemDatas[itemDatas[ 0 ], 17] == 0)
 			{
-				itemTextLabel[num - 1].text = (itemDatas[num] * 0.1f).ToString("f1");
-				if (itemDatas[num] > 0)
+				itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.1f).ToString("f1");
+				if (itemDatas[statIndex] > 0)
 				{
-					itemTextLabel[num - 1].color = stateColor[ 0 ];
+					itemTextLabel[statIndex - 1].color = stateColor[ 0 ];
 				}
 				else
 				{
-					itemTextLabel[num - 1].color = stateColor[ 1 ];
+					itemTextLabel[statIndex - 1].color = stateColor[ 1 ];
 				}
 			}
 			else
 			{
-				if (itemDatas[num] > 0)
+				if (itemDatas[statIndex] > 0)
 				{
-					itemTextLabel[num-1].text = "+" + (itemDatas[num] * 0.1f).ToString("f1");
-					itemTextLabel[num - 1].color = stateColor[0];
+					itemTextLabel[statIndex-1].text = "+" + (itemDatas[statIndex] * 0.1f).ToString("f1");
+					itemTextLabel[statIndex - 1].color = stateColor[0];
 				}
 				else
 				{
-					itemTextLabel[num - 1].text = (itemDatas[num] * 0.1f).ToString("f1");
-					itemTextLabel[num - 1].color = stateColor[1];
+					itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.1f).ToString("f1");
+					itemTextLabel[statIndex - 1].color = stateColor[1];
 				}
 			}
 			break;
 		case 5:
 			if (ItemData.ItemDatas[itemDatas[ 0 ], 17] == 0)
 			{
-				itemTextLabel[num - 1].text = (itemDatas[num] * 0.1f).ToString("f1");
-				if (itemDatas[num] > 0)
+				itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.1f).ToString("f1");
+				if (itemDatas[statIndex] > 0)
 				{
-					itemTextLabel[num - 1].color = stateColor[ 0 ];
+					itemTextLabel[statIndex - 1].color = stateColor[ 0 ];
 				}
 				else
 				{
-					itemTextLabel[num - 1].color = stateColor[ 1 ];
+					itemTextLabel[statIndex - 1].color = stateColor[ 1 ];
 				}
 			}
 			else
 			{
-				if (itemDatas[num] > 0)
+				if (itemDatas[statIndex] > 0)
 				{	
-					itemTextLabel[num-1].text = "+" + (itemDatas[num] * 0.1f).ToString("f1");
-					itemTextLabel[num - 1].color = stateColor[0];
+					itemTextLabel[statIndex-1].text = "+" + (itemDatas[statIndex] * 0.1f).ToString("f1");
+					itemTextLabel[statIndex - 1].color = stateColor[0];
 				} else {
-					itemTextLabel[num - 1].text = (itemDatas[num] * 0.1f).ToString("f1");
-					itemTextLabel[num - 1].color = stateColor[1];
+					itemTextLabel[statIndex - 1].text = (itemDatas[statIndex] * 0.1f).ToString("f1");
+					itemTextLabel[statIndex - 1].color = stateColor[1];
 				}
 				
 			}
 			break;
 		default:
-			itemTextLabel[num - 1].text = itemDatas[num].ToString();
-			if (itemDatas[num] > 0)
+			itemTextLabel[statIndex - 1].text = itemDatas[statIndex].ToString();
+			if (itemDatas[statIndex] > 0)
 			{
-				itemTextLabel[num - 1].color = stateColor[ 0 ];
+				itemTextLabel[statIndex - 1].color = stateColor[ 0 ];
 			}
 			else
 			{
-				itemTextLabel[num - 1].color = stateColor[ 1 ];
+				itemTextLabel[statIndex - 1].color = stateColor[ 1 ];
 			}
 			break;
 		}
