@@ -24,7 +24,7 @@ public class SkillListPlate : MonoBehaviour
 
 	int skillID;
 
-	int index;
+	int unitIndex;
 
 	bool quiteFlg = false;
 
@@ -65,10 +65,10 @@ public class SkillListPlate : MonoBehaviour
 	public Color noSaleColor;
 	public UILabel raretyLabel;
 
-	public void InstancePlate (int _dataIndex, int _skillPos, int _index)
+	public void InstancePlate (int _dataIndex, int _skillPos, int _unitIndex)
 	{
 		skillPos = _skillPos;
-		index = _index;
+		unitIndex = _unitIndex;
 		dataIndex = _dataIndex;
 		quiteFlg = false;
 
@@ -85,8 +85,8 @@ public class SkillListPlate : MonoBehaviour
 		if (!sellFlg) {
 			// On the first row (posIndex 0), when this slot already has a skill, the plate shows
 			// the equipped skill instead of the list entry that was passed in.
-			if (skillPos != -1 && posIndex == 0 && PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) != -1) {
-				dataIndex = PlayerPrefs.GetInt ("skill" + index + "_" + skillPos);
+			if (skillPos != -1 && posIndex == 0 && PlayerPrefs.GetInt ("skill" + unitIndex + "_" + skillPos) != -1) {
+				dataIndex = PlayerPrefs.GetInt ("skill" + unitIndex + "_" + skillPos);
 			}
 
 		}
@@ -153,7 +153,7 @@ public class SkillListPlate : MonoBehaviour
 		} else {
 			if (skillPos != -1) {
 				//装着されているかどうか判断
-				if (posIndex == 0 && PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) != -1) {
+				if (posIndex == 0 && PlayerPrefs.GetInt ("skill" + unitIndex + "_" + skillPos) != -1) {
 					// quiteFlg is reset on every call, so only the equipped plate on the first row
 					// acts as a Remove button.
 					quiteFlg = true;
@@ -207,11 +207,11 @@ public class SkillListPlate : MonoBehaviour
 
 					// skillHaveNum goes down only when an empty slot is filled. Replacing a skill
 					// leaves the count unchanged, and removing one increments it.
-					if (PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) == -1) {
+					if (PlayerPrefs.GetInt ("skill" + unitIndex + "_" + skillPos) == -1) {
 						GlobalParam.skillHaveNum--;
 					}
 
-					PlayerPrefs.SetInt ("skill" + index + "_" + skillPos, GetState.HaveSkillDataList [itemIndex].skillIndex);
+					PlayerPrefs.SetInt ("skill" + unitIndex + "_" + skillPos, GetState.HaveSkillDataList [itemIndex].skillIndex);
 
 					skillListWindowControoler.soundController.SoundPlay (9);
 					//ステータス表示を更新
@@ -224,7 +224,7 @@ public class SkillListPlate : MonoBehaviour
 			} else {
 				//はずす
 
-				PlayerPrefs.SetInt ("skill" + index + "_" + skillPos, -1);
+				PlayerPrefs.SetInt ("skill" + unitIndex + "_" + skillPos, -1);
 
 				GetState.GetSkillData (0);
 				skillListWindowControoler.soundController.SoundPlay (9);
@@ -243,10 +243,10 @@ public class SkillListPlate : MonoBehaviour
 		//指定された部分以外のスキルを見る
 		for (int i = 0; i < 3; i++) {
 			//設定している部分以外かつ空いていない
-			if (skillPos != i && PlayerPrefs.GetInt ("skill" + index + "_" + i) != -1) {
+			if (skillPos != i && PlayerPrefs.GetInt ("skill" + unitIndex + "_" + i) != -1) {
 				//装着させようとしてるスキルの種類IDと現在存在するスキルの種類IDが同じか調べる
-				int[] tekiParametaer = GetState.SkillIndexData (PlayerPrefs.GetInt ("skill" + index + "_" + i));
-				if (GetState.HaveSkillDataList [itemIndex].ID == tekiParametaer [0]) {
+				int[] equippedParameter = GetState.SkillIndexData (PlayerPrefs.GetInt ("skill" + unitIndex + "_" + i));
+				if (GetState.HaveSkillDataList [itemIndex].ID == equippedParameter [0]) {
 					canAddSkill = false;
 					break;
 				}
@@ -290,12 +290,12 @@ public class SkillListPlate : MonoBehaviour
 					// When the equipped skill fills row 0, rows are shifted one from list indices.
 					// The data index therefore advances by 5 while the row advances by 6, and the
 					// bound uses <= instead of <.
-					if (skillPos != -1 && posIndex == 0 && PlayerPrefs.GetInt ("skill" + index + "_" + skillPos) != -1) {
+					if (skillPos != -1 && posIndex == 0 && PlayerPrefs.GetInt ("skill" + unitIndex + "_" + skillPos) != -1) {
 						if (itemIndex + skipCount <= GetState.HaveSkillDataList.Count) {
 							itemIndex += skipCount - 1;
 							posIndex += skipCount;
 							gameObject.transform.position = new Vector3 (startPlate.transform.position.x, startPlate.transform.position.y - plateMargin * posIndex, startPlate.transform.position.z);
-							InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, index);
+							InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, unitIndex);
 						}
 
 					} else {
@@ -305,7 +305,7 @@ public class SkillListPlate : MonoBehaviour
 							//生成位置を変更
 							gameObject.transform.position = new Vector3 (startPlate.transform.position.x, startPlate.transform.position.y - plateMargin * posIndex, startPlate.transform.position.z);
 							//中身のカードパラメータを更新
-							InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, index);
+							InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, unitIndex);
 							
 						}
 					}
@@ -317,7 +317,7 @@ public class SkillListPlate : MonoBehaviour
 						gameObject.transform.position = new Vector3 (startPlate.transform.position.x, startPlate.transform.position.y - plateMargin * posIndex, startPlate.transform.position.z);
 						//中身のカードパラメータを更新
 						skillID = GetState.HaveSkillDataList [itemIndex].ID;
-						InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, index);
+						InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, unitIndex);
 						
 					} else if(itemIndex - skipCount == -1 && posIndex == skipCount){
 						posIndex -= skipCount;
@@ -325,7 +325,7 @@ public class SkillListPlate : MonoBehaviour
 						//生成位置を変更
 						gameObject.transform.position = new Vector3 (startPlate.transform.position.x, startPlate.transform.position.y - plateMargin * posIndex, startPlate.transform.position.z);
 						//中身のカードパラメータを更新
-						InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, index);
+						InstancePlate (GetState.HaveSkillDataList [itemIndex].skillIndex, skillPos, unitIndex);
 					}
 				}
 			}

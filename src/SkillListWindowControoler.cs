@@ -25,7 +25,7 @@ public class SkillListWindowControoler : MonoBehaviour
 
 	private bool showMode;
 	private int skillPos;
-	private int index;
+	private int unitIndex;
 	private bool shopFlg;
 	
 	public UILabel haveSkillNum;
@@ -65,7 +65,7 @@ public class SkillListWindowControoler : MonoBehaviour
 		//ロックされているスキルはショップでは表示しない
 		if(!shopFlg){
 			//ロックされているかチェック
-			if(PlayerPrefs.GetInt("skill"+index+"_"+skillPos)!=-1){
+			if(PlayerPrefs.GetInt("skill"+unitIndex+"_"+skillPos)!=-1){
 				GameObject objInstance=(GameObject)Instantiate(generatePlate);
 				objInstance.transform.parent = gridObj.transform;
 				objInstance.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
@@ -79,9 +79,9 @@ public class SkillListWindowControoler : MonoBehaviour
 				objInstance.GetComponent<SkillListPlate>().startPlate = startPlate;
 				
 				objInstance.GetComponent<SkillListPlate>().skillListWindowControoler=this;
-				objInstance.GetComponent<SkillListPlate>().InstancePlate(PlayerPrefs.GetInt("skill"+index+"_"+skillPos),
+				objInstance.GetComponent<SkillListPlate>().InstancePlate(PlayerPrefs.GetInt("skill"+unitIndex+"_"+skillPos),
 																		skillPos,
-																		index);
+																		unitIndex);
 				objInstance.SendMessage("StartCorutin");
 				
 				lockedNum++;
@@ -132,7 +132,7 @@ public class SkillListWindowControoler : MonoBehaviour
 			objInstance.GetComponent<SkillListPlate>().posIndex = (placeNum+lockedNum);
 			objInstance.GetComponent<SkillListPlate>().InstancePlate(GetState.HaveSkillDataList[i].skillIndex,
 																	skillPos,
-																	index);
+																	unitIndex);
 
 			objInstance.GetComponent<SkillListPlate>().skillListWindowControoler=this;
 			
@@ -191,10 +191,10 @@ public class SkillListWindowControoler : MonoBehaviour
 	/// Old plates are removed before sorting and generating, so plates from a previous call or from
 	/// the other grid mode are not mixed in.
 	/// </summary>
-	public void CallSkillListWindow(int tabNum,int _skillPos,int _unitID,int _index,bool _shopFlg){
+	public void CallSkillListWindow(int tabNum,int _skillPos,int _unitID,int _unitIndex,bool _shopFlg){
 		unitID = _unitID;
 		skillPos = _skillPos;
-		index = _index;
+		unitIndex = _unitIndex;
 		shopFlg = _shopFlg;
 		
 		DellListPlate();
@@ -365,7 +365,7 @@ public class SkillListWindowControoler : MonoBehaviour
 	
 	public void SkillReflesh(){
 		unitDetealWindow.SetActive(true);
-		unitDetealWindow.GetComponent<UnitDetealWindow>().InstanceDetealPlate(unitID,0,index);
+		unitDetealWindow.GetComponent<UnitDetealWindow>().InstanceDetealPlate(unitID,0,unitIndex);
 	}
 	
 	public ArratWindow arrartWindow;

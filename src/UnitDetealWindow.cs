@@ -15,7 +15,7 @@ public class UnitDetealWindow : MonoBehaviour {
 	public QuiteCheckWindowControoler quiteCheckWindow;
 
 	int unitID;
-	int index;
+	int unitIndex;
 
 	public void ShowStatsu(){
 		int[] param = GetState.GetUnitParam(false, -1, -1, PlayerPrefs.GetInt("unitLevel" + unitID), true, unitID, 0);
@@ -27,18 +27,18 @@ public class UnitDetealWindow : MonoBehaviour {
 		paramLabel[4].text = (param[5] / 10f).ToString("f1");
 	}
 
-	public void InstanceDetealPlate(int _unitID, int _pos, int _index){
+	public void InstanceDetealPlate(int _unitID, int _pos, int _unitIndex){
 		unitID = _unitID;
-		index = _index;
+		unitIndex = _unitIndex;
 		GetState.GetItemData(-1);
-		GetState.GetSkillData(index);
+		GetState.GetSkillData(unitIndex);
 		ShowStatsu();
 		for(int i = 0; i < itemLabel.Length; i++){
 			int itemIndex = PlayerPrefs.GetInt("UnitItem" + unitID + "_" + i);
 			itemLabel[i].text = itemIndex == -1 ? "-" : ItemName(GetState.ItemIndexData(itemIndex)[0]);
 		}
 		for(int i = 0; i < skillLabel.Length; i++){
-			int skillIndex = PlayerPrefs.GetInt("skill" + index + "_" + i);
+			int skillIndex = PlayerPrefs.GetInt("skill" + unitIndex + "_" + i);
 			int skillID = skillIndex == -1 ? -1 : GetState.SkillIndexData(skillIndex)[0];
 			skillLabel[i].text = skillID == -1 ? "-" : (GlobalParam.langage == 0 ? SkillData.SkillNameJp[skillID] : SkillData.SkillNameEn[skillID]);
 		}
@@ -59,7 +59,7 @@ public class UnitDetealWindow : MonoBehaviour {
 	public void OpenSkillWindow(int slot){
 		if(GlobalParam.WindowOpenCount == 0 && !GlobalParam.WindowOpenFlg){
 			skillListWindow.SetActive(true);
-			skillListWindow.GetComponent<SkillListWindowControoler>().CallSkillListWindow(0, slot, unitID, index, false);
+			skillListWindow.GetComponent<SkillListWindowControoler>().CallSkillListWindow(0, slot, unitID, unitIndex, false);
 		}
 	}
 
@@ -84,7 +84,7 @@ public class UnitDetealWindow : MonoBehaviour {
 		itemWindow.SetActive(false);
 		GlobalParam.WindowOpenCount = 0;
 		GetState.GetPlayerStatsu();
-		InstanceDetealPlate(unitID, 0, index);
+		InstanceDetealPlate(unitID, 0, unitIndex);
 	}
 
 	public void CloseButton(){
