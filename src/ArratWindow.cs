@@ -9,7 +9,7 @@ public class ArratWindow : MonoBehaviour {
 	/// 3 the level at its top, 5 the warp gate not open yet, 6 the warp gate opened with an SP
 	/// dungeon ticket.
 	/// </summary>
-	public void ShowText(int num){
+	public void ShowText(int textIndex){
 		string[] textJp = {
 			"アイテムかスキルの所持数が\n上限に達しています",
 			"同じ種類のスキルは\n装備できません",
@@ -29,9 +29,9 @@ public class ArratWindow : MonoBehaviour {
 			"The warp gate has opened!\nYou got a Special Dungeon ticket."
 		};
 		if(GlobalParam.langage == 0){
-			text.text = textJp[num];
+			text.text = textJp[textIndex];
 		}else{
-			text.text = textEn[num];
+			text.text = textEn[textIndex];
 		}
 	}
 

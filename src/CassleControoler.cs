@@ -26,9 +26,9 @@ public class CassleControoler : MonoBehaviour {
 		}else{
 			rankingMedalLabel.text = PlayerPrefs.GetInt("TotalMedal").ToString();
 		}
-		int money = PlayerPrefs.GetInt("TotalMedal");
+		int totalMedal = PlayerPrefs.GetInt("TotalMedal");
 		if(PlayerPrefs.HasKey("Sinin")){
-			leaderBoradControoler.ScorePost(money);
+			leaderBoradControoler.ScorePost(totalMedal);
 		}
 	}
 	

@@ -27,8 +27,8 @@ public class CharacterControoler : MonoBehaviour {
 		}
 	}
 
-	public void HpHeal(int num){
-		GlobalParam.PlayerNowHP += num;
+	public void HpHeal(int amount){
+		GlobalParam.PlayerNowHP += amount;
 		if(GlobalParam.PlayerNowHP > GlobalParam.PlayerMaxHP){
 			GlobalParam.PlayerNowHP = GlobalParam.PlayerMaxHP;
 		}

@@ -147,7 +147,7 @@ public class HelpWindow : MonoBehaviour {
 
 
 
-	private int NowNum;
+	private int nowPage;
 	public UILabel text;
 	public UILabel title;
 	public UILabel[] titleLabel;
@@ -188,10 +188,10 @@ public class HelpWindow : MonoBehaviour {
 		helpDetealWindow.GetComponent<TyutorealWindow>().ButtonEnableFlgOn();
 		
 		this.type = _type;
-		this.NowNum  = 0;
+		this.nowPage  = 0;
 		GetHelpText();
 		// Every topic array has at least two entries, so page 0 always exists.
-		text.text = tmpText[this.NowNum];
+		text.text = tmpText[this.nowPage];
 		showHelpFlg = true;
 		souncControoler.SoundPlay(0);
 	}
@@ -201,9 +201,9 @@ public class HelpWindow : MonoBehaviour {
 	/// </summary>
 	public void HelpWindowButton(){
 		//NEXTが押したら始めのテキストから1個加算
-		this.NowNum++;
+		this.nowPage++;
 		//もし最後に辿り着いたら、会話を消す処理に進む
-		if (NowNum == eventEndTextNum)
+		if (nowPage == eventEndTextNum)
 		{
 			//会話を消す処理
 			EndHelp();
@@ -211,7 +211,7 @@ public class HelpWindow : MonoBehaviour {
 		else
 		{
 			//そうでない場合、次のテキストに
-			this.text.text = this.tmpText[this.NowNum];
+			this.text.text = this.tmpText[this.nowPage];
 		}
 	}
 

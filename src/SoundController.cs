@@ -8,8 +8,8 @@ public class SoundController : MonoBehaviour {
 	public AudioSource audioSource;
 	public AudioClip[] audioClip;
 
-	public void SoundPlay(int num){
-		audioSource.PlayOneShot(audioClip[num]);
+	public void SoundPlay(int clipIndex){
+		audioSource.PlayOneShot(audioClip[clipIndex]);
 	}
 
 	public void CallBGMStop(){

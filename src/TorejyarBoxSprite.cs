@@ -42,12 +42,12 @@ public class TorejyarBoxSprite : MonoBehaviour {
 		// once the 1.5 s fall is over.
 		if(dropFlg){
 
-			float xFurePar = Random.Range(-50.5f,50.5f);
+			float xOffset = Random.Range(-50.5f,50.5f);
 
 
 			GetComponent<TweenPosition>().SetEndToCurrentValue();
-			GetComponent<TweenPosition>().from = new Vector3(gameObject.transform.position.x+xFurePar, gameObject.transform.position.y, gameObject.transform.position.z);
-			GetComponent<TweenPosition>().to = new Vector3(gameObject.transform.position.x+xFurePar, gameObject.transform.position.y -  90, gameObject.transform.position.z);
+			GetComponent<TweenPosition>().from = new Vector3(gameObject.transform.position.x+xOffset, gameObject.transform.position.y, gameObject.transform.position.z);
+			GetComponent<TweenPosition>().to = new Vector3(gameObject.transform.position.x+xOffset, gameObject.transform.position.y -  90, gameObject.transform.position.z);
 			GetComponent<TweenPosition>().PlayForward();
 
 			Invoke("OpenTorejar",1.5f);

@@ -134,7 +134,7 @@ public class TyutorealWindow : MonoBehaviour {
 	
 	
 	//入力待ちを管理する変数
-	private int NowNum;
+	private int nowPage;
 	//イベント終了までの文章の総数
 	private int eventEndTextNum;
 	private int type;
@@ -160,13 +160,13 @@ public class TyutorealWindow : MonoBehaviour {
 		// Type must be set before GetTyutorealText, which picks the page array from it.
 		type=_type;
 		//最初の文章の位置へ
-		NowNum=0;
+		nowPage=0;
 		//チュートリアルを実行しているかどうか
 		GlobalParam.tyutorealOpenFlg=true;
 		//テキスト群を取得
 		GetTyutorealText();
 		//NGUIのラベルに最初の文章をセット
-		text.text=tmpText[NowNum];
+		text.text=tmpText[nowPage];
 		//チュートリアルボタン入力判定を無効
 		butoonEnableFlg=false;
 		
@@ -201,13 +201,13 @@ public class TyutorealWindow : MonoBehaviour {
 			else
 			{
 			
-				NowNum++;
+				nowPage++;
 				//End位置だった場合チュートリアル終了
-				if(NowNum==eventEndTextNum)
+				if(nowPage==eventEndTextNum)
 				{
 					EndTyutoreal();
 				}else{
-					text.text=tmpText[NowNum];
+					text.text=tmpText[nowPage];
 				}
 			}
 			
