@@ -73,14 +73,14 @@ public class ResultControoler : MonoBehaviour {
 	}
 	
 	void InstanceTorejyarBox(int rearty){
-		GameObject obj =Instantiate(torejyarBox)as GameObject;
-		obj.transform.parent=grid.transform;
-		obj.transform.localScale=new Vector3(1,1,1);
-		obj.GetComponent<TorejyarBoxSprite>().dropRearity=rearty;
-		obj.GetComponent<TorejyarBoxSprite>().areaNum=GlobalParam.missionID/GlobalParam.areaBetweem;
-		obj.GetComponent<TorejyarBoxSprite>().resultControoler=this;
-		obj.GetComponent<TorejyarBoxSprite>().StartMissionID=GlobalParam.StartMissionID;
-		obj.GetComponent<TorejyarBoxSprite>().soundControoler=soundControoler;
+		GameObject box =Instantiate(torejyarBox)as GameObject;
+		box.transform.parent=grid.transform;
+		box.transform.localScale=new Vector3(1,1,1);
+		box.GetComponent<TorejyarBoxSprite>().dropRearity=rearty;
+		box.GetComponent<TorejyarBoxSprite>().areaNum=GlobalParam.missionID/GlobalParam.areaBetweem;
+		box.GetComponent<TorejyarBoxSprite>().resultControoler=this;
+		box.GetComponent<TorejyarBoxSprite>().StartMissionID=GlobalParam.StartMissionID;
+		box.GetComponent<TorejyarBoxSprite>().soundControoler=soundControoler;
 	}
 
 	void OpenTorejyar(){
